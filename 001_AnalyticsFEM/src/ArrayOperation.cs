@@ -1,0 +1,7 @@
+namespace Analytics.FEM
+{
+    /// <summary>
+    /// Maps an array of values to a new array of values.
+    /// </summary>
+    public delegate double[] ArrayOperation(double[] x);
+}
