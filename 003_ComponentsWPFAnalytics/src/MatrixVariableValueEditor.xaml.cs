@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Documents;
 
-using Analytics.Symbols;
 using Analytics.Variables;
 using NRTE;
 

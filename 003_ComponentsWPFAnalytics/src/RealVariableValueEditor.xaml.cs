@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 
-using Analytics.Symbols;
 
 namespace Components.WPF.Analytics
 {

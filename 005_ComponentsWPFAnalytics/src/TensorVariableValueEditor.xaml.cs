@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using Mathematics.LA;
 using Analytics.LinearAlgebra;
-using Analytics.Hydrodynamics;
 using System.ComponentModel;
 
 namespace Components.WPF.Analytics

@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using Mathematics.LA;
-using Analytics.Hydrodynamics;
 using Analytics.LinearAlgebra;
 
 namespace Components.WPF.Analytics

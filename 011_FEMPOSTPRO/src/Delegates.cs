@@ -1,6 +1,5 @@
 using Analytics;
 using FEM.Core;
-using FEM.Core.Fields;
 using System.Windows.Controls;
 
 namespace FEMPOSTPRO

@@ -13,15 +13,12 @@ using Mathematics.LA;
 using Physics;
 using Physics.Values;
 using Physics.Units;
-using Physics.Converter;
 using Analytics;
 using Analytics.FEM;
 using Analytics.Syntactic;
 using Analytics.Functions;
 using Analytics.Formulae;
-using Analytics.Helpers;
 using Analytics.Variables;
-using NRTE.METAL;
 using GongSolutions.Wpf.DragDrop;
 namespace FEMPOSTPRO
 {
@@ -232,7 +229,7 @@ namespace FEMPOSTPRO
         /// </summary>
         private static BaseVariableViewModel CreateVariableViewModel(Variable v)
         {
-            // Stays null when the value matches none of the types below.
+            // A value of none of the types below gets the base view model.
             BaseVariableViewModel vm = null;
 
             if (v.Value is bool)
@@ -266,6 +263,10 @@ namespace FEMPOSTPRO
             else if (v.Value is FEM.Core.ElementResult)
             {
                 vm = new ResultVariableViewModel(v as BaseResultVariable);
+            }
+            else
+            {
+                vm = new BaseVariableViewModel(v);
             }
 
             return vm;
@@ -834,6 +835,8 @@ namespace FEMPOSTPRO
 
         void IDragSource.StartDrag(IDragInfo dragInfo)
         {
+            dragInfo.Data = dragInfo.SourceItem;
+            dragInfo.Effects = DragDropEffects.Copy | DragDropEffects.Move;
         }
 
         /// <summary>

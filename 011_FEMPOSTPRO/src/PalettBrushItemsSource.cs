@@ -78,7 +78,7 @@ namespace FEMPOSTPRO
 
             for (int i = 0; i <= steps; i++)
             {
-                double index = (1.0 * i / (steps-1)) * (gradientCount - 1);
+                double index = (1.0 * i / steps) * (gradientCount - 1);
                 int i1 = (int)index;
                 double frac = index - i1;
                 int i2 = i1 + 1;
