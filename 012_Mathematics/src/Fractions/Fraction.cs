@@ -51,6 +51,9 @@ namespace Mathematics.Fractions
         {
             //using gcd(n,d)=gcd(|n|, d), where n and d are numerator and denominator respectively
             Int64 gcd = Functions.GCD(Math.Abs(numerator), denominator);
+            // NaN (0/0) has no divisor to take out.
+            if (gcd == 0)
+                return;
             numerator /= gcd;
             denominator /= gcd;
         }
@@ -197,9 +200,9 @@ namespace Mathematics.Fractions
         /// <returns></returns>
         public override string ToString()
         {
-            // Zero always prints as 0/1.
+            // Zero prints as 0/1, NaN as 0/0.
             if (numerator == 0)
-                return "0/1";
+                return denominator == 0 ? "0/0" : "0/1";
             string sign;
             if (Math.Sign(numerator) < 0)
                 sign = "-";
@@ -218,7 +221,7 @@ namespace Mathematics.Fractions
             Int64 numerator = a.numerator * b.denominator;
             numerator += b.numerator * a.denominator;
             Int64 denominator = a.denominator * b.denominator;
-            return new Fraction(numerator, denominator);
+            return Make(numerator, denominator);
         }        
         /// <summary>
         /// Mixing with a double gives a double, so the result is no longer exact.
@@ -237,7 +240,7 @@ namespace Mathematics.Fractions
             Int64 numerator = a.numerator * b.denominator;
             numerator -= b.numerator * a.denominator;
             Int64 denominator = a.denominator * b.denominator;
-            return new Fraction(numerator, denominator);
+            return Make(numerator, denominator);
         }
         public static double operator -(Fraction a, double b)
         {
@@ -251,7 +254,17 @@ namespace Mathematics.Fractions
         public static Fraction operator *(Fraction a, Fraction b)
         {
             // The constructor reduces the product, so 2/3 * 3/4 = 6/12 is stored as 1/2.
-            return new Fraction(a.numerator * b.numerator, a.denominator * b.denominator);
+            return Make(a.numerator * b.numerator, a.denominator * b.denominator);
+        }
+
+        /// <summary>
+        /// Result of an operation: a zero denominator (an infinite operand) gives ±Infinity or NaN.
+        /// </summary>
+        private static Fraction Make(Int64 numerator, Int64 denominator)
+        {
+            if (denominator == 0)
+                return new Fraction((double)numerator / 0.0);
+            return new Fraction(numerator, denominator);
         }
         public static double operator *(Fraction a, double b)
         {

@@ -1638,7 +1638,7 @@ namespace Mathematics.LA {
                 for (int jj = 0; jj <= c2; jj++) {
                     Complex s = Complex.Zero;
                     for (int kk = 0; kk <= c1; kk++) {
-                        s += v1.Data[ii, kk] * Complex.Conjugate(v2.Data[kk, jj]);
+                        s += v1.Data[ii, kk] * v2.Data[kk, jj];
                     }
                     q.Data[ii, jj] = s;
                 }
@@ -1672,7 +1672,7 @@ namespace Mathematics.LA {
                 for (int jj = 0; jj <= c2; jj++) {
                     Complex s = Complex.Zero;
                     for (int kk = 0; kk <= c1; kk++) {
-                        s += v1.Data[ii, kk] * Complex.Conjugate(v2.Data[kk, jj]);
+                        s += v1.Data[ii, kk] * v2.Data[kk, jj];
                     }
                     q.Data[ii, jj] = s;
                 }

@@ -595,7 +595,16 @@ namespace Mathematics.LA
             m = LBTM(len);
             int[] l;
             int nr;
-            LUExpansion(len, ref LU, ref m, out l, out nr);
+            try
+            {
+                LUExpansion(len, ref LU, ref m, out l, out nr);
+            }
+            catch (EZeroElement)
+            {
+                // A column that is zero from the diagonal down makes the matrix singular.
+                d = 0.0;
+                return true;
+            }
             double det = 1;
             for (i = 0; i < len; i++)
                 det = det * LU[i][i];

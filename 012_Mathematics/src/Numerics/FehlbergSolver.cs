@@ -94,7 +94,7 @@ namespace Mathematics.Numerics
         /// </summary>
         public static Vector Yk(Vector y, Vector k1, Vector k3, Vector k4, Vector k5)
         {
-            return y + (25.0 / 216.0) * k1 + (1408.0 / 2565.0) * k3 + (2197.0 / 4101.0) * k4 - (1.0 / 5.0) * k5;
+            return y + (25.0 / 216.0) * k1 + (1408.0 / 2565.0) * k3 + (2197.0 / 4104.0) * k4 - (1.0 / 5.0) * k5;
         }
 
         /// <summary>

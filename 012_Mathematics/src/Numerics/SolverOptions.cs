@@ -51,9 +51,7 @@ namespace Mathematics.Numerics
 			get {return this.maxcount;}
 			set
 				{
-					// This check looks at the stored count, not the incoming value, and the stored
-					// count is positive from the constructor on.
-					if(this.maxcount<=0) throw new ArgumentException("Max iteration count must be positive.");
+					if(value<=0) throw new ArgumentException("Max iteration count must be positive.");
 					this.maxcount=value;
 				}
 		}

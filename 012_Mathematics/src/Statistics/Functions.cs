@@ -396,9 +396,8 @@ namespace Mathematics.Statistics
         /// <returns>Kорреляционный момент.</returns>
 		public static double Covariance (double[] x, double[] y)
 		{
-			// Only the case where both are null returns 0; a single null array fails at the Length
-			// access below.
-			if (x == null && y == null)
+			// A null array gives 0.
+			if (x == null || y == null)
 				return 0.0;
 
 			int n = x.Length;
