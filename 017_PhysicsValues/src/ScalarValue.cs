@@ -7,7 +7,7 @@ namespace Physics.Values
     /// <summary>
     /// Physical value consist value as a real number a unit
     /// </summary>
-    public sealed class ScalarValue : PhysicalValue
+    public sealed partial class ScalarValue : PhysicalValue
     {
         private double value;
 
@@ -360,7 +360,8 @@ namespace Physics.Values
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            // Equal values have convertible units, hence compatible dimensions.
+            return Unit.Dimension.GetHashCode();
         }
 
         /// <summary>

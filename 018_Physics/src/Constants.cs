@@ -19,11 +19,11 @@ namespace Physics
 		/// Values from here on are measured rather than exact by definition; each is in the SI unit
 		/// noted after it.
 		/// </summary>
-		public const Double NewtonianGravitation = 6.6742867E-11; //Nm2/kg2
-		public const Double Planck = 6.6260689633E-34; //JHz
-		public const Double ElectronRestMass = 9.109382914E-31; //kg
-		public const Double ElementaryCharge = 1.60217656535E-19; //As
-		public const Double BohrRadius = 5.291772109217E-11; //m
+		public const Double NewtonianGravitation = 6.67428E-11; //Nm2/kg2
+		public const Double Planck = 6.62606896E-34; //JHz
+		public const Double ElectronRestMass = 9.10938291E-31; //kg
+		public const Double ElementaryCharge = 1.602176565E-19; //As
+		public const Double BohrRadius = 5.2917721092E-11; //m
   }
 
 }

@@ -304,9 +304,17 @@ namespace Physics
         /// <returns>Hash code</returns>
 		public override int GetHashCode()
 		{
-			// Returns the reference hash while Equals compares exponents. Two Dimensions that are
-			// equal can still hash differently, so they do not work as dictionary or set keys.
-			return base.GetHashCode();
+			// Built from the exponents that Equals compares, leaving out the virtual ones, so that
+			// compatible dimensions hash alike too.
+			int tHash = 0;
+			for ( int tIndex = 1; tIndex < fExponents.Length; tIndex++ )
+			{
+				if ( !IsVirtual( (PhysicalDimension)tIndex ) )
+				{
+					tHash = tHash * 31 + fExponents[ tIndex ];
+				}
+			}
+			return tHash;
 		}
 
         /// <summary>

@@ -7,7 +7,7 @@ using Physics;
 // WPF components include:
 //    IndexStringEditor
 
-namespace Components.Physics
+namespace Physics.Formatting
 {
     /// <summary>
     /// Converts between plain physics text, where marker symbols switch scripting on, and display
@@ -169,18 +169,15 @@ namespace Components.Physics
                 // we only allow one output symbol per block of scripts
                 if (newindex != 0) {
                     if (current == 0 || newindex != current) {
-                        // Only superscript runs get a marker written back; subscript characters
-                        // are copied as they are, matching how ToScripted leaves them unconverted.
-                        if (newindex>0) result += ToScriptSymbol(newindex);
+                        // Each run of scripts gets its marker written back.
+                        result += ToScriptSymbol(newindex);
                     }
                     current = newindex;
                 }
                 // Reset before conversion so the character that ends a run stays plain.
                 if (Char.IsLetter(x) || x==Symbols.UnitFractionSign || x==' ') current = 0;
                 if (current != 0) {
-                    // Subscript characters are not converted back, so the plain text keeps them as
-                    // typed.
-                    if (current > 0) x = FromScript(x, current);
+                    x = FromScript(x, current);
                 }
                 result += x;
 

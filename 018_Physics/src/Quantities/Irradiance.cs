@@ -21,8 +21,8 @@ namespace Physics.Quantities
 
         protected override Dimension GetDimension()
         {
-            // M·T⁻² is the same as SurfaceTension, so their units are mutually convertible.
-            return Dimension.Mass / (Dimension.Time ^ 2);
+            // W/m² is M·T⁻³, the same as HeatFluxDensity.
+            return Dimension.Mass / (Dimension.Time ^ 3);
         }
 
         #endregion

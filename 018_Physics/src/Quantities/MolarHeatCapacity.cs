@@ -21,9 +21,8 @@ namespace Physics.Quantities
 
         protected override Dimension GetDimension()
         {
-            // This is the same expression as ChemicalPotential, so units of the two are mutually
-            // convertible.
-            return Dimension.Mass * (Dimension.Length ^ 2) / ((Dimension.Time ^ 2) * Dimension.AmountOfSubstance);
+            // J/(mol·K): the chemical potential's dimension over temperature.
+            return Dimension.Mass * (Dimension.Length ^ 2) / ((Dimension.Time ^ 2) * Dimension.AmountOfSubstance * Dimension.Temperature);
         }
 
         #endregion

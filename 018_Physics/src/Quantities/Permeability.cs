@@ -21,8 +21,8 @@ namespace Physics.Quantities
 
         protected override Dimension GetDimension()
         {
-            // Length and current squared both sit in the denominator, giving M·L⁻¹·I⁻².
-            return Dimension.Mass / (Dimension.Length * (Dimension.ElectricCurrent ^ 2));
+            // H/m is M·L·T⁻²·I⁻².
+            return Dimension.Mass * Dimension.Length / ((Dimension.Time ^ 2) * (Dimension.ElectricCurrent ^ 2));
         }
 
         #endregion

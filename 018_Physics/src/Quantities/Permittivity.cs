@@ -21,9 +21,8 @@ namespace Physics.Quantities
 
         protected override Dimension GetDimension()
         {
-            // This reduces to I²·T⁴·M⁻¹·L⁻², the same as Capacitance, so their units convert into
-            // each other.
-            return (Dimension.ElectricCurrent ^ 2) * (Dimension.Time ^ 4) / (Dimension.Mass * (Dimension.Length ^ 2));
+            // F/m is I²·T⁴·M⁻¹·L⁻³.
+            return (Dimension.ElectricCurrent ^ 2) * (Dimension.Time ^ 4) / (Dimension.Mass * (Dimension.Length ^ 3));
         }
 
         #endregion

@@ -10,7 +10,7 @@ namespace Physics.Units
     {
         protected override double GetFactor()
         {
-            return 5.291772109217e-11;
+            return 5.2917721092e-11;
         }
 
         protected override string GetName()

@@ -4,14 +4,12 @@ namespace Physics.Units
     {
         protected override string GetName()
         {
-            // The name and plural end with a trailing space, so string comparisons or
-            // concatenations against them include it.
-            return "Becquerel ";
+            return "Becquerel";
         }
 
         protected override string GetPlural()
         {
-            return "Becquerels ";
+            return "Becquerels";
         }
 
         protected override string GetSymbol()

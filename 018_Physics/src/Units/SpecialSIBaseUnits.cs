@@ -26,9 +26,8 @@ namespace Physics.Units
     }  
     protected override string GetSymbol()
     {
-      // The symbol is the degree sign constant followed by "K", so it shows up as a degree-style
-      // symbol.
-      return Symbols.UnitDegreeSign + "K";
+      // The SI symbol is a plain "K", without a degree sign.
+      return "K";
     }  
   }
 

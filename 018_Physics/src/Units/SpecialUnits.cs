@@ -91,12 +91,12 @@ namespace Physics.Units
       {
         data.Result = u1;
         if (u2.Dimension != Physics.Dimension.Dimensionless)
-          data.F2 = delegate (double x) { return Physics.Unit.Convert(u2, u1, x); };
+          data.F2 = delegate (double x) { return Unit.Convert(u2, u1, x); };
       } 
       else if (u2.Dimension == Physics.Dimension.Dimensionless) 
       {
         data.Result = u1;
-        data.F2 = delegate (double x) { return Physics.Unit.Convert(u2,u1, x); };
+        data.F2 = delegate (double x) { return Unit.Convert(u2,u1, x); };
       }
       else 
       {
@@ -546,6 +546,7 @@ namespace Physics.Units
             if (fExponent != 0)
             {
                 double pre;
+                __base = __base / fFactor;
                 double rs = System.Math.Sign(__base);
                 double result;
                 if (__base == 0)
@@ -556,14 +557,14 @@ namespace Physics.Units
                 rs = System.Math.Sign(result);
                 if (result != 0)
                     result = rs * Math.Pow(System.Math.Abs(result), fExponent);
-                // The inverse reverses each step in opposite order: root, base-unit inverse,
-                // power, divide out the prefix^n, and finally the factor.
+                // The inverse reverses each step in opposite order: divide out the factor, root,
+                // base-unit inverse, power, and finally divide out the prefix^n.
                 if (this.fPrefix != null)
                     pre = 1 / fPrefix.Value();
                 else
                     pre = 1;
                 pre = Math.Pow(pre, fExponent);
-                result = (result * pre) / fFactor;
+                result = result * pre;
                 return result;
             }
             else

@@ -35,12 +35,12 @@ namespace Physics.Units
     public sealed class Fahrenheit : TemperatureUnit
     {
         /// <summary>
-        /// 0 °F is 255.37 K; factor 5/9 converts a Fahrenheit degree to a kelvin, so 32 °F gives
-        /// 255.37 + 32·5/9 ≈ 273.15 K.
+        /// 0 °F is 273.15 - 32·5/9 = 255.372… K; factor 5/9 converts a Fahrenheit degree to a kelvin, so 32 °F gives
+        /// 273.15 K.
         /// </summary>
         protected override double GetDelta()
         {
-            return 255.37d;
+            return 273.15d - 32d * 5d / 9d;
         }
 
         protected override double GetFactor()

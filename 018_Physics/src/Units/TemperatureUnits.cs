@@ -77,17 +77,14 @@ namespace Physics.Units
             return 5.0 / 9.0;
         }
 
-        /// <summary>
-        /// The leading space is part of the name and plural text.
-        /// </summary>
         protected override string GetName()
         {
-            return " Rankine";
+            return "Rankine";
         }
 
         protected override string GetPlural()
         {
-            return " Rankines";
+            return "Rankines";
         }
 
         protected override string GetSymbol()
@@ -134,7 +131,7 @@ namespace Physics.Units
     {
         protected override double GetDelta()
         {
-            return 258.86;
+            return 273.15 - 7.5 * 40.0 / 21.0;
         }
 
         protected override double GetFactor()

@@ -34,7 +34,7 @@ namespace Physics.Units
 	        }
 		}
     #endregion
-	public class UnitConverter
+	public partial class UnitConverter
 	{
 		#region Members
 		protected ClassAssembly fUnitAssembly;
@@ -264,7 +264,8 @@ namespace Physics.Units
 			{
 				string str1 = s.Key;
 				int i = str.IndexOf(str1);
-				if (i>=0)
+				// The empty symbol of Dimensionless is skipped, so a bare prefix is no unit.
+				if (i>=0 && str1.Length>0)
 				{
 					foreach (KeyValuePair<string, UnitPrefix> p in fRegisteredPrefixes)
 					{
@@ -355,12 +356,8 @@ namespace Physics.Units
 						if (result==null)
 							result = new List<string>();
 						result.Add(nS);
-						
-
-						// After an empty piece start is not moved, so the next piece includes that
-						// separator.
-						start = end+1;
 					}
+					start = end+1;
 				}
 			}
 			return result;
