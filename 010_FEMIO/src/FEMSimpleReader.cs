@@ -12,6 +12,7 @@ namespace FEM.IO
     public class FEMSimpleReader
     {
         private bool splitindexed;
+        private bool atEnd;
 
         /// <summary>
         /// The first line must match exactly; the next two header lines are read past unchecked.
@@ -39,6 +40,7 @@ namespace FEM.IO
                 string line = reader.ReadLine();
                 if(line == null || !string.IsNullOrWhiteSpace(line))
                 {
+                    atEnd = line == null;
                     string header = " $ " + stitle + ":";
                     bool found = (line != null) && line.StartsWith(header);
                     if(found)
@@ -294,7 +296,7 @@ namespace FEM.IO
                             }
                         }
                     }
-                    else
+                    else if (!atEnd) // blank lines at the end of the file are allowed
                     {
                         throw new FEMIOException("Could not find Value section.");
                     }

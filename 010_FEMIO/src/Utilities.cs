@@ -18,6 +18,7 @@ namespace FEM.IO
         /// </summary>
         public static string[] SplitLine(string line)
         {
+            if (line == null) return null; // end of stream
             string[] res = line.Split(new char[] { ' ' }, System.StringSplitOptions.RemoveEmptyEntries);
             return res;
         }
@@ -87,7 +88,7 @@ namespace FEM.IO
             {
                 bool ok = int.TryParse(lst[0], out number);
                 if (!ok) ov = false;
-                ok = double.TryParse(lst[1], NumberStyles.Any, CultureInfo.InvariantCulture, out value);
+                ok = double.TryParse(lst[1], NumberStyles.Float, CultureInfo.InvariantCulture, out value);
                 if (!ok) ov = false;
             }
             return ov;
@@ -133,11 +134,11 @@ namespace FEM.IO
             {
                 bool ok = int.TryParse(lst[0], out number);
                 if (!ok) ov = false;
-                ok = double.TryParse(lst[1], NumberStyles.Any, CultureInfo.InvariantCulture, out value.X1);
+                ok = double.TryParse(lst[1], NumberStyles.Float, CultureInfo.InvariantCulture, out value.X1);
                 if (!ok) ov = false;
-                ok = double.TryParse(lst[2], NumberStyles.Any, CultureInfo.InvariantCulture, out value.X2);
+                ok = double.TryParse(lst[2], NumberStyles.Float, CultureInfo.InvariantCulture, out value.X2);
                 if (!ok) ov = false;
-                ok = double.TryParse(lst[3], NumberStyles.Any, CultureInfo.InvariantCulture, out value.X3);
+                ok = double.TryParse(lst[3], NumberStyles.Float, CultureInfo.InvariantCulture, out value.X3);
                 if (!ok) ov = false;
             }
             return ov;
@@ -161,23 +162,23 @@ namespace FEM.IO
             {
                 bool ok = int.TryParse(lst[0], out number);
                 if (!ok) ov = false;
-                ok = double.TryParse(lst[1], NumberStyles.Any, CultureInfo.InvariantCulture, out value.X11);
+                ok = double.TryParse(lst[1], NumberStyles.Float, CultureInfo.InvariantCulture, out value.X11);
                 if (!ok) ov = false;
-                ok = double.TryParse(lst[2], NumberStyles.Any, CultureInfo.InvariantCulture, out value.X12);
+                ok = double.TryParse(lst[2], NumberStyles.Float, CultureInfo.InvariantCulture, out value.X12);
                 if (!ok) ov = false;
-                ok = double.TryParse(lst[3], NumberStyles.Any, CultureInfo.InvariantCulture, out value.X13);
+                ok = double.TryParse(lst[3], NumberStyles.Float, CultureInfo.InvariantCulture, out value.X13);
                 if (!ok) ov = false;
-                ok = double.TryParse(lst[4], NumberStyles.Any, CultureInfo.InvariantCulture, out value.X21);
+                ok = double.TryParse(lst[4], NumberStyles.Float, CultureInfo.InvariantCulture, out value.X21);
                 if (!ok) ov = false;
-                ok = double.TryParse(lst[5], NumberStyles.Any, CultureInfo.InvariantCulture, out value.X22);
+                ok = double.TryParse(lst[5], NumberStyles.Float, CultureInfo.InvariantCulture, out value.X22);
                 if (!ok) ov = false;
-                ok = double.TryParse(lst[6], NumberStyles.Any, CultureInfo.InvariantCulture, out value.X23);
+                ok = double.TryParse(lst[6], NumberStyles.Float, CultureInfo.InvariantCulture, out value.X23);
                 if (!ok) ov = false;
-                ok = double.TryParse(lst[7], NumberStyles.Any, CultureInfo.InvariantCulture, out value.X31);
+                ok = double.TryParse(lst[7], NumberStyles.Float, CultureInfo.InvariantCulture, out value.X31);
                 if (!ok) ov = false;
-                ok = double.TryParse(lst[8], NumberStyles.Any, CultureInfo.InvariantCulture, out value.X32);
+                ok = double.TryParse(lst[8], NumberStyles.Float, CultureInfo.InvariantCulture, out value.X32);
                 if (!ok) ov = false;
-                ok = double.TryParse(lst[9], NumberStyles.Any, CultureInfo.InvariantCulture, out value.X33);
+                ok = double.TryParse(lst[9], NumberStyles.Float, CultureInfo.InvariantCulture, out value.X33);
                 if (!ok) ov = false;
             }
             return ov;

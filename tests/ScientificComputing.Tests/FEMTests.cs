@@ -1,0 +1,172 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Runtime.CompilerServices;
+using FEM.Core;
+using FEM.IO;
+using Mathematics.LA;
+using Xunit;
+
+namespace ScientificComputing.Tests
+{
+    public class FEMTests
+    {
+        private static string Plate([CallerFilePath] string src = "")
+        {
+            return Path.Combine(Path.GetDirectoryName(src), "Data", "plate.femres");
+        }
+
+        internal static BaseResultAssembly ReadPlate(bool split = false)
+        {
+            BaseResultAssembly r;
+            new FEMSimpleReader { SplitIndexed = split }.ReadResult(Plate(), out r);
+            return r;
+        }
+
+        private static ElementResult Find(BaseResultAssembly a, string name)
+        {
+            for (int i = 0; i < a.Count; i++)
+            {
+                if (a[i].Name == name) return a[i];
+            }
+            return null;
+        }
+
+        [Fact]
+        public void ReadWriteReadResultFile()
+        {
+            BaseResultAssembly a = ReadPlate(true);
+            BaseElementAssembly e = (BaseElementAssembly)a.Elements;
+            Assert.Equal("plate.femres", a.Name);
+            Assert.Equal(new object[] { 6, 6, 2, 3 }, new object[] { e.AssemblyNodes.Count, e.AssemblyNormals.Count, e.Count, e.TotalElementCount() });
+            Assert.Equal("Triangle0", e[0].Name);
+            Assert.Equal(new[] { 0, 4, 3 }, e[0].Elements[1]);
+            Assert.Equal("Quadrilateral1", e[1].Name);
+            Assert.Equal(new[] { 1, 2, 5, 4 }, e[1].Elements[0]);
+            var names = new List<string>();
+            for (int i = 0; i < a.Count; i++) names.Add(a[i].Name + ":" + a[i].Type);
+            Assert.Equal("Temperature:Scalar Displacement:Vector Displacement_1:Scalar Displacement_2:Scalar Displacement_3:Scalar Stress:Tensor "
+                + "Stress_11:Scalar Stress_12:Scalar Stress_13:Scalar Stress_21:Scalar Stress_22:Scalar Stress_23:Scalar Stress_31:Scalar Stress_32:Scalar Stress_33:Scalar",
+                string.Join(" ", names));
+            Assert.Equal(0.002, ((VectorSurfaceResult)Find(a, "Displacement")).Result[2].X1);
+            Tensor3D t = ((TensorSurfaceResult)Find(a, "Stress")).Result[5];
+            Assert.Equal(new[] { 1e6, 2, 3, 4, 5, 6, 7, 8, 9 }, new[] { t.X11, t.X12, t.X13, t.X21, t.X22, t.X23, t.X31, t.X32, t.X33 });
+            Assert.Equal(8.0, ((ScalarSurfaceResult)Find(a, "Stress_32")).Result[5]);
+            Assert.Same(e, ((ScalarSurfaceResult)a[0]).Elements);
+
+            string file = Path.Combine(Path.GetTempPath(), "fem-" + Guid.NewGuid() + ".femres");
+            try
+            {
+                new FEMSimpleWriter().WriteResult(file, a);
+                BaseResultAssembly b;
+                new FEMSimpleReader().ReadResult(file, out b);
+                BaseElementAssembly f = (BaseElementAssembly)b.Elements;
+                Assert.Equal(a.Count, b.Count);
+                for (int i = 0; i < 6; i++)
+                {
+                    Assert.Equal(e.AssemblyNodes[i], f.AssemblyNodes[i]);
+                    Assert.Equal(e.AssemblyNormals[i], f.AssemblyNormals[i]);
+                }
+                for (int k = 0; k < e.Count; k++)
+                {
+                    Assert.Equal(e[k].Name, f[k].Name);
+                    for (int i = 0; i < e[k].Elements.Count; i++) Assert.Equal(e[k].Elements[i], f[k].Elements[i]);
+                }
+                for (int i = 0; i < a.Count; i++)
+                {
+                    Assert.Equal(a[i].Name, b[i].Name);
+                    Assert.Equal(a[i].Type, b[i].Type);
+                    var w1 = new StringWriter();
+                    var w2 = new StringWriter();
+                    new FEMResultWriter().WriteValues(w1, a[i].Type, a[i]);
+                    new FEMResultWriter().WriteValues(w2, b[i].Type, b[i]);
+                    Assert.Equal(w1.ToString(), w2.ToString());
+                }
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void ReadAndWriteSingleSections()
+        {
+            Vectors v;
+            new FEMDataReader().ReadVectors(new StringReader("     1   1.0  2.0  3.0\n     0   -4.5E-1  0  1e3\n"), 2, out v);
+            Assert.Equal(new Vector3D(-0.45, 0, 1000), v[0]);
+            Assert.Equal(new Vector3D(1, 2, 3), v[1]);
+            var w = new StringWriter();
+            new FEMDataWriter().WriteVectors(w, v);
+            Assert.StartsWith("     0   -4.5000000000000001E-001   0.0000000000000000E+000   1.0000000000000000E+003", w.ToString());
+
+            BaseElements b = ElementFactory.CreateSurfaceElements(SurfaceElementShape.Triangle);
+            new FEMDataReader().ReadElements(new StringReader("1 5 6 7\n     0   0   1   2\n"), 2, ref b);
+            Assert.Equal(new[] { 5, 6, 7 }, b.Elements[1]);
+            w = new StringWriter();
+            new FEMDataWriter().WriteElements(w, b);
+            Assert.Equal("     0        0        1        2\n     1        5        6        7\n", w.ToString().Replace("\r", ""));
+
+            var r = new FEMResultReader();
+            var s = (ScalarSurfaceResult)r.ReadValues(new StringReader("0   1.5\n1  -2\n"), ResultType.Scalar, 2);
+            Assert.Equal(new[] { 1.5, -2 }, new[] { s.Result[0], s.Result[1] });
+            var t = (TensorSurfaceResult)r.ReadValues(new StringReader("0 1 2 3 4 5 6 7 8 9\n"), ResultType.Tensor, 1);
+            Assert.Equal(6.0, t.Result[0].X23);
+            w = new StringWriter();
+            new FEMResultWriter().WriteValues(w, ResultType.Tensor, t);
+            var t2 = r.ReadTensor(new StringReader(w.ToString()), 1);
+            Assert.Equal(w.ToString(), Write(t2));
+            Assert.Throws<DataTypeException>(() => r.ReadValues(new StringReader("0 1\n"), ResultType.Unknown, 1));
+        }
+
+        private static string Write(ElementResult r)
+        {
+            var w = new StringWriter();
+            new FEMResultWriter().WriteValues(w, r.Type, r);
+            return w.ToString();
+        }
+
+        [Theory]
+        [InlineData("FEM RESULT FILE", "FEM RESULTS", typeof(FEMIOException))]
+        [InlineData(" $ Nodes: 6", " $ Nodes:6", typeof(FEMIOException))]
+        [InlineData("     2   2.0  0.0  0.0", "     2   2.0  0.0", typeof(NodeFormatException))]
+        [InlineData("     3   0.0  1.0  0.0\n", "", typeof(NodeFormatException))]
+        [InlineData("  QUAD4 1\n     0   1   2   5   4\n", "", typeof(FEMIOException))]
+        [InlineData("     0   1   2   5   4\n", "", typeof(ElementFormatException))]
+        [InlineData("  QUAD4 1", "  HEXA8 1", typeof(BaseFEMException))]
+        [InlineData("     1   21.5", "     1   21,5", typeof(ResultFormatException))]
+        [InlineData("     1   21.5", "     1\t21.5", typeof(ResultFormatException))]
+        [InlineData("     5   1.0E+6  2  3  4  5  6  7  8  9\n", "", typeof(ResultFormatException))]
+        [InlineData("VECTOR    Displacement", "VECTOR    Displacement field", typeof(FEMIOException))]
+        [InlineData("TENSOR", "MATRIX", typeof(DataTypeException))]
+        [InlineData("  7  8  9\n", "  7  8  9\n\n  \n", null)]
+        public void MalformedFile(string from, string to, Type expected)
+        {
+            string text = File.ReadAllText(Plate());
+            int i = text.LastIndexOf(from);
+            Assert.True(i >= 0, from);
+            text = text.Substring(0, i) + to + text.Substring(i + from.Length);
+            if (to == "") text = text.Substring(0, i);
+            string file = Path.Combine(Path.GetTempPath(), "fem-" + Guid.NewGuid() + ".femres");
+            File.WriteAllText(file, text);
+            try
+            {
+                BaseResultAssembly a = null;
+                Exception ex = Record.Exception(() => new FEMSimpleReader().ReadResult(file, out a));
+                if (expected == null)
+                {
+                    Assert.Null(ex);
+                    Assert.Equal(3, a.Count);
+                }
+                else
+                {
+                    Assert.IsType(expected, ex);
+                }
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+    }
+}
