@@ -4,6 +4,7 @@ using Analytics;
 using Analytics.Numerics.Nonlinear;
 using Analytics.Variables;
 using Mathematics.NL;
+using Mathematics.Numerics;
 using Xunit;
 
 namespace ScientificComputing.Tests
