@@ -1,10 +1,6 @@
 using System;
 using Analytics.Syntactic;
-using Analytics.ExpDictionary;
 using Analytics;
-using Analytics.Mathematical;
-using Analytics.Numeric;
-using Analytics.Exceptions;
 
 
 namespace Belrifen.Analytics
@@ -58,7 +54,7 @@ namespace Belrifen.Analytics
             int count = ie.IndexCount;
             string s2 = "";
             int n = 0;
-            int ll = count;
+            int ll = -1;
             // Finds the last non-null index so that trailing empty indexes are dropped while empty
             // indexes before it still print as a ":" placeholder.
             for (int j = count - 1; j >= 0; j--)
@@ -94,7 +90,8 @@ namespace Belrifen.Analytics
             {
                 s2 = "{" + s2 + "}";
             }
-            s += "_" + s2;
+            if (s2 != "")
+                s += "_" + s2;
 
             return s;
         }
