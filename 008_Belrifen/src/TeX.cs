@@ -38,7 +38,7 @@ namespace Belrifen
         /// <summary>
         /// Converts a name (variable, function or unit symbol) to TeX: TeX operator names get a backslash,
         /// Greek letters become their commands, runs of subscript or superscript digits become _{..} or ^{..},
-        /// TeX special characters are escaped and everything else is kept.
+        /// TeX special characters are escaped and everything else is kept ('_' stays a subscript, as in "g_0").
         /// </summary>
         public static string TeXConvertName(string name)
         {
@@ -84,7 +84,6 @@ namespace Belrifen
                         case '#':
                         case '&':
                         case '$':
-                        case '_':
                         case '{':
                         case '}':
                             sb.Append('\\').Append(c);
