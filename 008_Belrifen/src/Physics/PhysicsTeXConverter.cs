@@ -285,7 +285,7 @@ namespace Belrifen.Physics
             // Plain named units and constructed units are always braced; an exponent unit only
             // when it carries extra markup.
             bool bracketIt = true;
-            if ((intern is BaseUnit) || (intern is SpecialUnit))
+            if ((intern is BaseUnit) || (intern is SpecialUnit) || (intern is LinearSubunit))
                 res = ConvertName(intern.Symbol);
             else
                 if (intern is DerivedUnit)
