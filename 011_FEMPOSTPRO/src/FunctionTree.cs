@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
+using Analytics;
 using Analytics.Functions;
 
 namespace FEMPOSTPRO
@@ -84,9 +85,9 @@ namespace FEMPOSTPRO
         /// <summary>
         /// Shows the functions by name, sorted, each with its overloads.
         /// </summary>
-        public void AssignFunctions(FUNCTIONS functions)
+        public void AssignFunctions(FunctionSet functions)
         {
-            this.tree.ItemsSource = NAMES.OrderBy(n => n).Select(n => new OverloadedFunctionViewModel(n, functions[n])).ToList();
+            this.tree.ItemsSource = functions.Names.Select(n => new OverloadedFunctionViewModel(n, functions[n])).ToList();
         }
     }
 }
