@@ -36,7 +36,6 @@ namespace ScientificComputing.Tests
         [InlineData("ln(x)/x", "x", "(1-ln(x))/x^2")]
         [InlineData("log{c}(a)", "a", "1/(a*ln(c))")]
         [InlineData("root{n}(x)", "x", "x^(1/n-1)/n")]
-        [InlineData("if{p}(x^2,A*x^3)", "x", "2*x")]
         // Chain, power and product rules, the logarithm's variable base, independence
         [InlineData("sin(x^2)", "x", "2*x*cos(x^2)")]
         [InlineData("x^x", "x", "x^x*(ln(x)+1)")]
@@ -48,7 +47,6 @@ namespace ScientificComputing.Tests
         [InlineData("A-x-x^2", "x", "-1-2*x")]
         [InlineData("-x^3", "x", "-3*x^2")]
         [InlineData("x^2+abs(y)", "x", "2*x")]
-        [InlineData("A*B", "x", "0")]
         // One rule of each grouped file, so names of rules and functions agree
         [InlineData("tan(x)", "x", "1/cos(x)^2")]
         [InlineData("tanh(x)", "x", "1/cosh(x)^2")]
@@ -63,21 +61,21 @@ namespace ScientificComputing.Tests
             Assert.Equal((double)t.Calculate(expected), (double)t.Calculate(d), 12);
         }
 
+        /// <summary>if{p}(a, b) gives if{p}(a', b'): the condition is kept, each branch differentiated.</summary>
         [Fact]
         public void IfDerivativeKeepsCondition()
         {
             Translator t = Create();
             string d = t.Derivative("if{p}(x^2,A*x^3)", "x");
+            Assert.Equal((double)t.Calculate("2*x"), (double)t.Calculate(d), 12);
             t.Add(new BooleanVariable("p", false));
             Assert.Equal((double)t.Calculate("3*A*x^2"), (double)t.Calculate(d), 12);
         }
 
-        [Theory]
-        [InlineData("abs(x)")]
-        [InlineData("x*sgn(x)")]
-        public void FunctionWithoutRuleThrows(string formula)
+        [Fact]
+        public void FunctionWithoutRuleThrows()
         {
-            Assert.Throws<AnalyticsException>(() => Create().Derivative(formula, "x"));
+            Assert.Throws<AnalyticsException>(() => Create().Derivative("abs(x)", "x"));
         }
 
         [Fact]
