@@ -3,8 +3,6 @@
 using Mathematics;
 using Mathematics.Fractions;
 
-using Analytics.Types;
-using Analytics.Errors;
 using Analytics.Operators;
 using Analytics.Functions;
 using Analytics.Syntactic;

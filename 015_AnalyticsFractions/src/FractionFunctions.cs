@@ -100,8 +100,8 @@ namespace Analytics.Fractions
         }
     }
     /// <summary>
-    /// Both arguments must be whole numbers before the casts to long, which would otherwise
-    /// silently drop the fractional part.
+    /// Both arguments must be whole numbers; they are rounded before the casts to long, as the
+    /// check tolerates floating noise.
     /// </summary>
     public sealed class FractionConstructor : GenericBinaryFunction<double, double, Fraction>
     {
@@ -110,8 +110,8 @@ namespace Analytics.Fractions
             Utilities.CheckIntegerArgument(x, Name);
             Utilities.CheckIntegerArgument(y, Name);
 
-            long num = (long) x;
-            long den = (long) y;
+            long num = (long) Math.Round(x);
+            long den = (long) Math.Round(y);
 
             Fraction result = new Fraction(num, den);
 

@@ -42,7 +42,7 @@ namespace Analytics.Fractions
 
                     long den = 0;
 
-                    if (long.TryParse(sDenominator, out den) == false)
+                    if (long.TryParse(sDenominator, out den) == false || den == 0)
                     {
                         return false;
                     }

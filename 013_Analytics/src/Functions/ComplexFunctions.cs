@@ -6,6 +6,16 @@ using Analytics.Functions;
 
 namespace Analytics.Functions
 {
+    public sealed class ComplexArraySine : GenericSimpleFunction<Complex[], Complex[]>
+    {
+        protected override Complex[] Func(Complex[] x)
+        {
+            return CVector.Func(new CVector(x), delegate(Complex xi) { return Complex.Sin(xi); }).Data;
+        }
+
+        protected override string GetName() { return Names.Sine; }
+    }
+
     /// <summary>
     /// Element-wise complex cosine of an array; output has the same length as the input, and an
     /// empty array gives an empty result.

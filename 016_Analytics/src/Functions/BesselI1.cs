@@ -12,7 +12,7 @@ namespace Analytics.Functions
         protected override string GetName()
         {
             // The name is the identifier used for this function in expressions.
-            return "I1";
+            return Analytics.Special.Literals.BesselI1Name;
         }
 
         /// <summary>

@@ -53,9 +53,8 @@ namespace Analytics.Functions
             // being truncated silently to degree 2.
             Analytics.Utilities.CheckIntegerArgument(n, this.Name);
 
-            // Safe as a truncation only because n has already passed the integer and non-negative
-            // checks; 3.0 becomes 3.
-            int n_i = (int)n;
+            // Rounded, as the integer check tolerates floating noise: 2.9999999 becomes 3.
+            int n_i = (int)System.Math.Round(n);
             // The single argument is the point x; the parameter n is the polynomial degree.
             double result = calculator.Pn(n_i, (double)arguments[0]);
 

@@ -55,10 +55,9 @@ namespace Analytics.Functions
             Analytics.Utilities.CheckNonnegativeArgument(m, this.Name);
             Analytics.Utilities.CheckIntegerArgument(m, this.Name);
 
-            // The casts only drop a zero fraction, because the checks above already passed; 4.0
-            // becomes 4.
-            int n_i = (int)n;
-            int m_i = (int)m;
+            // Rounded, as the integer check tolerates floating noise: 3.9999999 becomes 4.
+            int n_i = (int)System.Math.Round(n);
+            int m_i = (int)System.Math.Round(m);
 
             // n and m are passed to Pnm in that order, n first; swapping them would change the
             // result.
