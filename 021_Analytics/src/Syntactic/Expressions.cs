@@ -88,6 +88,12 @@ namespace Analytics.Syntactic
             return IsNumber(e, out v) && v == value;
         }
 
+        internal static bool IsMinus(BaseExpression e)
+        {
+            UnaryOperatorExpression u = e as UnaryOperatorExpression;
+            return u != null && u.Operator == OperatorType.Minus;
+        }
+
         public static implicit operator BaseExpression(double value)
         {
             return new LiteralExpression(value.ToString("R", CultureInfo.InvariantCulture));
@@ -404,9 +410,7 @@ namespace Analytics.Syntactic
         {
             double v;
             if (IsNumber(e, out v)) return -v;
-            UnaryOperatorExpression u = e as UnaryOperatorExpression;
-            if (u != null && u.Operator == OperatorType.Minus) return u.Operand;
-            return new UnaryOperatorExpression(OperatorType.Minus, e);
+            return IsMinus(e) ? ((UnaryOperatorExpression)e).Operand : new UnaryOperatorExpression(OperatorType.Minus, e);
         }
 
         public override int Precedence
@@ -481,7 +485,7 @@ namespace Analytics.Syntactic
         /// <summary>True when the operand at the index needs brackets.</summary>
         public virtual bool MustEnclose(int index, BaseExpression operand)
         {
-            return operand.Precedence < Precedence || (operand.Precedence == Precedence && index > 0);
+            return operand.Precedence < Precedence || (index > 0 && (operand.Precedence == Precedence || operand.Precedence == UnaryLevel));
         }
 
         public override bool DependsOn(string variableName)
@@ -575,6 +579,7 @@ namespace Analytics.Syntactic
             if (IsNumber(a, out x) && IsNumber(b, out y)) return x + y;
             if (IsNumber(a, 0)) return b;
             if (IsNumber(b, 0)) return a;
+            if (IsMinus(b)) return MakeDifference(a, ((UnaryOperatorExpression)b).Operand);
             return new SumExpression(new List<BaseExpression> { a, b }, new List<string> { Symbols.AddOperator.ToString() });
         }
 
@@ -585,6 +590,7 @@ namespace Analytics.Syntactic
             if (IsNumber(a, out x) && IsNumber(b, out y)) return x - y;
             if (IsNumber(a, 0)) return UnaryOperatorExpression.Negate(b);
             if (IsNumber(b, 0)) return a;
+            if (IsMinus(b)) return MakeSum(a, ((UnaryOperatorExpression)b).Operand);
             return new SumExpression(new List<BaseExpression> { a, b }, new List<string> { Symbols.SubtractOperator.ToString() });
         }
 
