@@ -66,7 +66,10 @@ namespace Analytics.Variables
         {
         }
 
-        protected override System.Type GetValueType() => PhysicalTypes.UnitType;
+        protected override System.Type GetValueType()
+        {
+            return PhysicalTypes.UnitType;
+        }
     }
 
     /// <summary>
@@ -81,6 +84,9 @@ namespace Analytics.Variables
         {
         }
 
-        protected override System.Type GetValueType() => PhysicalTypes.PhysicalScalarType;
+        protected override System.Type GetValueType()
+        {
+            return PhysicalTypes.PhysicalScalarType;
+        }
     }
 }
