@@ -5,12 +5,8 @@ using System.Windows.Forms;
 
 using Analytics;
 using Mathematics;
-using Mathematics.L2;
-using Mathematics.L3;
 using Mathematics.Numerics;
-using Mathematics.Numerics.LA;
 using Mathematics.NL;
-using Mathematics.ODE;
 using Belrifen;
 using Analytics.Numerics;
 
@@ -107,7 +103,7 @@ namespace AnaPhysDLLEx
             string[] exp = new string[]  {"x^2+y^2-1",
                               "x^2-y"};
 
-            var asys = new Numerics.Nonlinear.AnalyticalSystem(vars, exp, (Analytics.Variables.Variable[])null);
+            var asys = new Numerics.Nonlinear.AnalyticalSystem(exp, vars, (Analytics.Variables.Variable[])null);
 
             double[] init = new double[] { 1.0, 1.0 };
             var options = new SolverOptions();
@@ -155,10 +151,8 @@ namespace AnaPhysDLLEx
             }
 
             string[] str = new string[NumNonLinStr2];
-            int NSL = stringArr.Length;
+            int NSL = NumNonLinStr2;
 
-            // Loops over the caller's array length rather than datasize, so an array longer than
-            // datasize runs past the end of NonLinStr2.
             for (int kk = 0; kk < NSL; kk++)
             {
                 stringArr[kk] = NonLinStr2[kk];
@@ -204,11 +198,9 @@ namespace AnaPhysDLLEx
             var asys1 = new Numerics.Nonlinear.AnalyticalSystem(exp1, exp2, 
                 new Analytics.Variables.Variable[] { r_var });
 
-            // The starting guess has three entries, which matches systems of exactly three
-            // equations.
-            double[] init = new double[] {1.0,
-                                          1.0,
-                                          1.0};
+            // The starting guess is 1.0 for every unknown.
+            double[] init = new double[NumNonLinEqns2];
+            for (int kj = 0; kj < init.Length; kj++) init[kj] = 1.0;
             var options = new SolverOptions();
 
             var analytical_solver = new NewtonRaphsonSolver();

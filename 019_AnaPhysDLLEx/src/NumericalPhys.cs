@@ -3,20 +3,12 @@ using System.Text;
 
 using System.Runtime.InteropServices;
 
-using Physics.Values.Polynomials;
 using Physics.Values;
 using Physics.Units;
 using Physics.Formatting;
 
 using Analytics;
-using Analytics.Expressions;
-using Analytics.Methods;
-using Analytics.Parsing;
-using Analytics.Tokenizing;
-using Analytics.Transforms;
-using Analytics.Exceptions;
 using Analytics.Variables;
-using Analytics.Wrappers;
 using Analytics.Numerics;
 
 using System.Windows.Forms;
@@ -135,7 +127,7 @@ namespace AnaPhysDLLEx
                 Unit current = converter.ConvertString(input);
                 Unit result = converter.ConvertString(next);
                 /* check convertibility */
-                if (Unit.Convertible(current, current))
+                if (Unit.Convertible(current, result))
                 {
                     value = Unit.Convert(current, result, val);
                     input = Formatter.ToScripted(current.Symbol);
@@ -257,9 +249,8 @@ namespace AnaPhysDLLEx
                 Console.Out.WriteLine(ex.ToString());
             }
 
-            // The copy-back covers stringArr.Length entries, read from NonLinStr1, which holds
-            // datasize entries.
-            int count = (int)stringArr.Length;
+            // The copy-back covers the datasize entries that NonLinStr1 holds.
+            int count = NumNonLinStr1;
             for (int ii = 0; ii < count; ii++)
             {
                 // Each string is written back unchanged, so the caller gets its own input back
@@ -290,7 +281,7 @@ namespace AnaPhysDLLEx
                 Console.Out.WriteLine(ex.ToString());
             }
 
-            int count = (int)stringArr.Length;
+            int count = NumNonLinStr1;
             for (int ii = 0; ii < count; ii++)
             {
                 stringArr[ii] = NonLinStr1[ii];
@@ -318,7 +309,7 @@ namespace AnaPhysDLLEx
                 Console.Out.WriteLine(ex.ToString());
             }
 
-            int count = (int)stringArr.Length;
+            int count = NumNonLinStr1;
             for (int ii = 0; ii < count; ii++)
             {
                 stringArr[ii] = NonLinStr1[ii];
@@ -347,7 +338,7 @@ namespace AnaPhysDLLEx
                 Console.Out.WriteLine(ex.ToString());
             }
 
-            int count = (int)stringArr.Length;
+            int count = NumNonLinStr1;
             for (int ii = 0; ii < count; ii++)
             {
                 stringArr[ii] = NonLinStr1[ii];
