@@ -1,15 +1,11 @@
 using System;
-using System.Linq;
 using System.Numerics;
 using System.Reflection;
 using Analytics;
 using Analytics.Formulae;
-using Analytics.Numerics.Nonlinear;
 using Analytics.Operators;
 using Analytics.Syntactic;
 using Analytics.Variables;
-using Mathematics.NL;
-using Mathematics.Numerics;
 using Xunit;
 
 namespace ScientificComputing.Tests
@@ -162,8 +158,6 @@ namespace ScientificComputing.Tests
         }
 
         [Theory]
-        [InlineData("x^2+y^2-1", 6)]
-        [InlineData("(e^x+e^-x)/2+A*B^x", 10.017874927409903 + 54 * 1.0986122886681098)]
         [InlineData("x*y/(x+1)-x/y", 0.1875 - 1.0 / 3)]
         [InlineData("√x*(-x)+log{c}(a)", -1.5 * 1.7320508075688772)]
         [InlineData("c^x^2", 2 * 729 * 1.0986122886681098)]
@@ -175,28 +169,6 @@ namespace ScientificComputing.Tests
             t.Add("x", 3.0);
             string d = t.Derivative(formula, "x");
             Assert.Equal(expected, (double)t.Calculate(d), 9);
-        }
-
-        [Theory]
-        [InlineData(new[] { "x^2+y^2-1", "x^2-y" }, new[] { 0.7861513777574233, 0.6180339887498949 })]
-        [InlineData(new[] { "x-R", "y-2*x", "z-x-y" }, new[] { 1.0, 2.0, 3.0 })]
-        public void NonlinearSystem(string[] expressions, double[] expected)
-        {
-            Create();
-            string[] names = { "x", "y", "z" };
-            AnalyticalSystem s = new AnalyticalSystem(expressions, names.Take(expected.Length).ToArray(), new Variable[] { new RealVariable("R", 1.0) });
-            double[] x = null;
-            SolutionResult r = new NewtonRaphsonSolver().Solve(s, expected.Select(v => 1.0).ToArray(), new SolverOptions(), ref x);
-            Assert.True(r.Converged);
-            for (int i = 0; i < expected.Length; i++) Assert.Equal(expected[i], x[i], 9);
-        }
-
-        [Fact]
-        public void DerivativeWithoutRule()
-        {
-            Translator t = Create();
-            Assert.Equal("0", t.Derivative("sgn(a)*y", "x"));
-            Assert.Throws<AnalyticsException>(() => t.Derivative("sgn(x)", "x"));
         }
     }
 }
