@@ -1,7 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Runtime.CompilerServices;
+using Analytics;
+using Analytics.FEM;
+using Analytics.Variables;
 using FEM.Core;
 using FEM.IO;
 using Mathematics.LA;
@@ -30,6 +36,106 @@ namespace ScientificComputing.Tests
                 if (a[i].Name == name) return a[i];
             }
             return null;
+        }
+
+        /// <summary>A translator holding the plate's results T, U, S and the vector v = (1 2 3).</summary>
+        private static Translator Calc(BaseResultAssembly a)
+        {
+            Assembly.Load("Analytics.Real");
+            var t = new Translator();
+            t.Add(new BaseResultVariable("T", a[0]));
+            t.Add(new BaseResultVariable("U", a[1]));
+            t.Add(new BaseResultVariable("S", a[2]));
+            t.Add(new Vector3DVariable("v", new Vector3D(1, 2, 3)));
+            return t;
+        }
+
+        /// <summary>Name and the items of slot 5 of a surface result.</summary>
+        private static string Item5(object r)
+        {
+            double[] d;
+            if (r is BaseSurfaceResult<double> s) d = new[] { s.Result[5] };
+            else if (r is BaseSurfaceResult<Vector3D> v) d = new[] { v.Result[5].X1, v.Result[5].X2, v.Result[5].X3 };
+            else
+            {
+                Tensor3D t = ((BaseSurfaceResult<Tensor3D>)r).Result[5];
+                d = new[] { t.X11, t.X12, t.X13, t.X21, t.X22, t.X23, t.X31, t.X32, t.X33 };
+            }
+            return ((ElementResult)r).Name + ": " + string.Join(" ", d.Select(x => x.ToString("G12", CultureInfo.InvariantCulture)));
+        }
+
+        [Theory]
+        [InlineData("-T", "-Temperature: -23")]
+        [InlineData("T+T", "TemperatureTemperature: 46")]
+        [InlineData("T-1", "Temperature: 22")]
+        [InlineData("2*T", "Temperature: 46")]
+        [InlineData("T/T", "TemperatureTemperature: 1")]
+        [InlineData("2^T", "Temperature: 8388608")]
+        [InlineData("√T", "√Temperature: 4.79583152331")]
+        [InlineData("-U", "-Displacement: -0.002 -0 -0")]
+        [InlineData("U+v", "Displacement: 1.002 2 3")]
+        [InlineData("U*v", "Displacement: 0 -0.006 0.004")]
+        [InlineData("U*U", "DisplacementDisplacement: 0 0 0")]
+        [InlineData("U•U", "DisplacementDisplacement: 4E-06")]
+        [InlineData("v•U", "Displacement: 0.002")]
+        [InlineData("T*U", "TemperatureDisplacement: 0.046 0 0")]
+        [InlineData("U/2", "Displacement: 0.001 0 0")]
+        [InlineData("S*U", "StressDisplacement: 2000 0.008 0.014")]
+        [InlineData("U*S", "DisplacementStress: 2000 0.004 0.006")]
+        [InlineData("-S", "-Stress: -1000000 -2 -3 -4 -5 -6 -7 -8 -9")]
+        [InlineData("S*S", "StressStress: 1.00000000003E+12 2000034 3000039 4000062 81 96 7000095 126 150")]
+        [InlineData("S^2", "Stress: 1.00000000003E+12 2000034 3000039 4000062 81 96 7000095 126 150")]
+        [InlineData("T*S", "TemperatureStress: 23000000 46 69 92 115 138 161 184 207")]
+        [InlineData("S/2", "Stress: 500000 1 1.5 2 2.5 3 3.5 4 4.5")]
+        [InlineData("sin(T/10)", "sinTemperature: 0.745705212177")]
+        [InlineData("cos(T/10)", "cosTemperature: -0.66627602128")]
+        [InlineData("tan(T/10)", "tanTemperature: -1.11921364173")]
+        [InlineData("cotan(T/10)", "cotanTemperature: -0.893484463297")]
+        [InlineData("sinh(T/10)", "sinhTemperature: 4.93696180555")]
+        [InlineData("cosh(T/10)", "coshTemperature: 5.03722064927")]
+        [InlineData("tanh(T/10)", "tanhTemperature: 0.980096396266")]
+        [InlineData("coth(T/10)", "cothTemperature: 1.02030780218")]
+        [InlineData("exp(T/10)", "expTemperature: 9.97418245481")]
+        [InlineData("ln(T/10)", "lnTemperature: 0.832909122935")]
+        [InlineData("lg(T/10)", "lgTemperature: 0.361727836018")]
+        [InlineData("lb(T/10)", "lbTemperature: 1.20163386117")]
+        [InlineData("log{3}(T/10)", "Temperature: 0.758146555911")]
+        [InlineData("Normals(S)", "Stress: 0 0 1")]
+        public void ResultFormulas(string formula, string expected)
+        {
+            Assert.Equal(expected, Item5(Calc(ReadPlate()).Calculate(formula)));
+        }
+
+        [Fact]
+        public void DeformKeepsTheOriginal()
+        {
+            BaseResultAssembly a = ReadPlate();
+            var r = (ScalarSurfaceResult)Calc(a).Calculate("Deform{U}(T)");
+            var e = (BaseElementAssembly)r.Elements;
+            Assert.Equal(new Vector3D(2.002, 0, 0), e.AssemblyNodes[2]);
+            Assert.Same(e.AssemblyNodes, e[1].Nodes);
+            Assert.Equal(new Vector3D(2, 0, 0), a.Elements.AssemblyNodes[2]);
+            Assert.Equal(23.0, r.Result[5]);
+        }
+
+        [Theory]
+        [InlineData("T+W", 0, "different element count")]
+        [InlineData("T*W", 1, "different node count")]
+        [InlineData("W*U", 2, "different data count")]
+        [InlineData("Deform{U}(W)", 2, "different data count")]
+        [InlineData("S^2.5", 2, "must be a whole number")]
+        public void DifferentSizesAreRefused(string formula, int change, string message)
+        {
+            BaseResultAssembly a = ReadPlate();
+            var w = (BaseSurfaceResult<double>)a[0].CopyData();
+            if (change == 0) w.Elements.Add(w.Elements[0]);
+            if (change == 1) w.Elements.AssemblyNodes.Count = 5;
+            if (change == 2) w.Result.Count = 5;
+            Translator t = Calc(a);
+            t.Add(new BaseResultVariable("W", w));
+            Exception ex = Record.Exception(() => t.Calculate(formula));
+            Assert.IsType(formula == "S^2.5" ? typeof(AnalyticsException) : typeof(ArgumentException), ex);
+            Assert.Contains(message, ex.Message);
         }
 
         [Fact]
