@@ -6,37 +6,58 @@ namespace Analytics.Operators
 
     public sealed class RealAdd : GenericAddOperator<double, double, double>
     {
-        protected override double TypedOperation(double operand1, double operand2) => operand1 + operand2;
+        protected override double TypedOperation(double operand1, double operand2)
+        {
+            return operand1 + operand2;
+        }
     }
 
     public sealed class RealSubtract : GenericSubtractOperator<double, double, double>
     {
-        protected override double TypedOperation(double operand1, double operand2) => operand1 - operand2;
+        protected override double TypedOperation(double operand1, double operand2)
+        {
+            return operand1 - operand2;
+        }
     }
 
     public sealed class RealMultiply : GenericMultiplyOperator<double, double, double>
     {
-        protected override double TypedOperation(double operand1, double operand2) => operand1 * operand2;
+        protected override double TypedOperation(double operand1, double operand2)
+        {
+            return operand1 * operand2;
+        }
     }
 
     public sealed class RealDivide : GenericDivideOperator<double, double, double>
     {
-        protected override double TypedOperation(double operand1, double operand2) => operand1 / operand2;
+        protected override double TypedOperation(double operand1, double operand2)
+        {
+            return operand1 / operand2;
+        }
     }
 
     public sealed class RealPower : GenericPowerOperator<double, double, double>
     {
-        protected override double TypedOperation(double operand1, double operand2) => Math.Pow(operand1, operand2);
+        protected override double TypedOperation(double operand1, double operand2)
+        {
+            return Math.Pow(operand1, operand2);
+        }
     }
 
     public sealed class RealMinus : GenericMinusOperator<double, double>
     {
-        protected override double TypedOperation(double operand) => -operand;
+        protected override double TypedOperation(double operand)
+        {
+            return -operand;
+        }
     }
 
     public sealed class RealSquareRoot : GenericSquareRootOperator<double, double>
     {
-        protected override double TypedOperation(double operand) => Math.Sqrt(operand);
+        protected override double TypedOperation(double operand)
+        {
+            return Math.Sqrt(operand);
+        }
     }
 
     /// <summary>

@@ -100,9 +100,20 @@ namespace Analytics.Functions
     {
         protected abstract R Func(T x);
 
-        protected sealed override Type[] GetParameterTypes() => new Type[0];
-        protected sealed override Type[] GetArgumentTypes() => new[] { typeof(T) };
-        protected sealed override Type GetResultType() => typeof(R);
+        protected sealed override Type[] GetParameterTypes()
+        {
+            return new Type[0];
+        }
+
+        protected sealed override Type[] GetArgumentTypes()
+        {
+            return new[] { typeof(T) };
+        }
+
+        protected sealed override Type GetResultType()
+        {
+            return typeof(R);
+        }
 
         protected override object DoCalculate(object[] parameters, object[] arguments)
         {
@@ -115,10 +126,25 @@ namespace Analytics.Functions
     {
         protected abstract R Func(P p, T x);
 
-        protected override int GetParameterCount() => 1;
-        protected sealed override Type[] GetParameterTypes() => new[] { typeof(P) };
-        protected sealed override Type[] GetArgumentTypes() => new[] { typeof(T) };
-        protected sealed override Type GetResultType() => typeof(R);
+        protected override int GetParameterCount()
+        {
+            return 1;
+        }
+
+        protected sealed override Type[] GetParameterTypes()
+        {
+            return new[] { typeof(P) };
+        }
+
+        protected sealed override Type[] GetArgumentTypes()
+        {
+            return new[] { typeof(T) };
+        }
+
+        protected sealed override Type GetResultType()
+        {
+            return typeof(R);
+        }
 
         protected override object DoCalculate(object[] parameters, object[] arguments)
         {
@@ -131,10 +157,25 @@ namespace Analytics.Functions
     {
         protected abstract R Func(P1 p1, P2 p2, T x);
 
-        protected override int GetParameterCount() => 2;
-        protected sealed override Type[] GetParameterTypes() => new[] { typeof(P1), typeof(P2) };
-        protected sealed override Type[] GetArgumentTypes() => new[] { typeof(T) };
-        protected sealed override Type GetResultType() => typeof(R);
+        protected override int GetParameterCount()
+        {
+            return 2;
+        }
+
+        protected sealed override Type[] GetParameterTypes()
+        {
+            return new[] { typeof(P1), typeof(P2) };
+        }
+
+        protected sealed override Type[] GetArgumentTypes()
+        {
+            return new[] { typeof(T) };
+        }
+
+        protected sealed override Type GetResultType()
+        {
+            return typeof(R);
+        }
 
         protected override object DoCalculate(object[] parameters, object[] arguments)
         {
@@ -147,10 +188,25 @@ namespace Analytics.Functions
     {
         protected abstract R Func(T1 x1, T2 x2);
 
-        protected override int GetArgumentCount() => 2;
-        protected sealed override Type[] GetParameterTypes() => new Type[0];
-        protected sealed override Type[] GetArgumentTypes() => new[] { typeof(T1), typeof(T2) };
-        protected sealed override Type GetResultType() => typeof(R);
+        protected override int GetArgumentCount()
+        {
+            return 2;
+        }
+
+        protected sealed override Type[] GetParameterTypes()
+        {
+            return new Type[0];
+        }
+
+        protected sealed override Type[] GetArgumentTypes()
+        {
+            return new[] { typeof(T1), typeof(T2) };
+        }
+
+        protected sealed override Type GetResultType()
+        {
+            return typeof(R);
+        }
 
         protected override object DoCalculate(object[] parameters, object[] arguments)
         {
@@ -161,12 +217,35 @@ namespace Analytics.Functions
     /// <summary>if{condition}(a, b): a when the condition holds, else b.</summary>
     public class GenericIfFunction<T> : Function
     {
-        protected override string GetName() => Names.If;
-        protected override int GetParameterCount() => 1;
-        protected override int GetArgumentCount() => 2;
-        protected override Type[] GetParameterTypes() => new[] { typeof(bool) };
-        protected override Type[] GetArgumentTypes() => new[] { typeof(T), typeof(T) };
-        protected override Type GetResultType() => typeof(T);
+        protected override string GetName()
+        {
+            return Names.If;
+        }
+
+        protected override int GetParameterCount()
+        {
+            return 1;
+        }
+
+        protected override int GetArgumentCount()
+        {
+            return 2;
+        }
+
+        protected override Type[] GetParameterTypes()
+        {
+            return new[] { typeof(bool) };
+        }
+
+        protected override Type[] GetArgumentTypes()
+        {
+            return new[] { typeof(T), typeof(T) };
+        }
+
+        protected override Type GetResultType()
+        {
+            return typeof(T);
+        }
 
         protected override object DoCalculate(object[] parameters, object[] arguments)
         {
@@ -189,8 +268,19 @@ namespace Analytics.Functions
     /// </summary>
     public abstract class BaseRealSpecialFunction : Function
     {
-        protected override Type[] GetParameterTypes() => Enumerable.Repeat(typeof(double), ParameterCount).ToArray();
-        protected override Type[] GetArgumentTypes() => Enumerable.Repeat(typeof(double), ArgumentCount).ToArray();
-        protected override Type GetResultType() => typeof(double);
+        protected override Type[] GetParameterTypes()
+        {
+            return Enumerable.Repeat(typeof(double), ParameterCount).ToArray();
+        }
+
+        protected override Type[] GetArgumentTypes()
+        {
+            return Enumerable.Repeat(typeof(double), ArgumentCount).ToArray();
+        }
+
+        protected override Type GetResultType()
+        {
+            return typeof(double);
+        }
     }
 }

@@ -21,7 +21,14 @@ namespace Analytics.Variables
         {
         }
 
-        public override object Default() => new Vector3D();
-        protected override Type GetValueType() => Analytics.LinearAlgebra.LATypes.Vector3DType;
+        public override object Default()
+        {
+            return new Vector3D();
+        }
+
+        protected override Type GetValueType()
+        {
+            return Analytics.LinearAlgebra.LATypes.Vector3DType;
+        }
     }
 }

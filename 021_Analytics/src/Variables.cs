@@ -96,8 +96,15 @@ namespace Analytics.Variables
         {
         }
 
-        public override object Default() => 0.0;
-        protected override Type GetValueType() => Types.RealType;
+        public override object Default()
+        {
+            return 0.0;
+        }
+
+        protected override Type GetValueType()
+        {
+            return Types.RealType;
+        }
     }
 
     /// <summary>A complex variable.</summary>
@@ -107,8 +114,15 @@ namespace Analytics.Variables
         {
         }
 
-        public override object Default() => Complex.Zero;
-        protected override Type GetValueType() => Types.ComplexType;
+        public override object Default()
+        {
+            return Complex.Zero;
+        }
+
+        protected override Type GetValueType()
+        {
+            return Types.ComplexType;
+        }
     }
 
     /// <summary>A boolean variable.</summary>
@@ -118,8 +132,15 @@ namespace Analytics.Variables
         {
         }
 
-        public override object Default() => false;
-        protected override Type GetValueType() => Types.BooleanType;
+        public override object Default()
+        {
+            return false;
+        }
+
+        protected override Type GetValueType()
+        {
+            return Types.BooleanType;
+        }
     }
 
     /// <summary>A variable holding any object; its type is that of the value held.</summary>
@@ -129,7 +150,10 @@ namespace Analytics.Variables
         {
         }
 
-        protected override Type GetValueType() => data == null ? null : data.GetType();
+        protected override Type GetValueType()
+        {
+            return data == null ? null : data.GetType();
+        }
     }
 
     /// <summary>A real array variable.</summary>
@@ -139,8 +163,15 @@ namespace Analytics.Variables
         {
         }
 
-        public override object Default() => new double[0];
-        protected override Type GetValueType() => Types.RealArrayType;
+        public override object Default()
+        {
+            return new double[0];
+        }
+
+        protected override Type GetValueType()
+        {
+            return Types.RealArrayType;
+        }
     }
 
     /// <summary>A real matrix variable.</summary>
@@ -150,7 +181,14 @@ namespace Analytics.Variables
         {
         }
 
-        public override object Default() => new double[0, 0];
-        protected override Type GetValueType() => Types.RealMatrixType;
+        public override object Default()
+        {
+            return new double[0, 0];
+        }
+
+        protected override Type GetValueType()
+        {
+            return Types.RealMatrixType;
+        }
     }
 }
