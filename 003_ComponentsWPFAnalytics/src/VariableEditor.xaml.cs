@@ -68,7 +68,7 @@ private static BaseVariableValueEditor FindEditor(Type valuetype)
 {
   BaseVariableValueEditor e = null;
   if (editortypes != null)
-  if (editortypes.ContainsKey(valuetype) == true)
+  if (valuetype != null && editortypes.ContainsKey(valuetype) == true)
     e = ClassFinder.InstantiateClass(editortypes[valuetype]) as BaseVariableValueEditor;
   return e;
 }
