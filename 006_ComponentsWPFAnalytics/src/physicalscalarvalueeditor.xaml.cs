@@ -34,6 +34,7 @@ namespace Components.WPF.Analytics
         public PhysicalScalarValueEditor()
         {
             this.InitializeComponent();
+            this.scalarValue.TextBoxValue.TextChanged += textBox_TextChanged;
         }
 
         //====================================================================================

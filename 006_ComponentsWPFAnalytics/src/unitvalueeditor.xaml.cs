@@ -33,6 +33,7 @@ namespace Components.WPF.Analytics
         public UnitValueEditor()
         {
             this.InitializeComponent();
+            this.unitValue.TextBoxValue.TextChanged += textBox_TextChanged;
         }
 
         //====================================================================================

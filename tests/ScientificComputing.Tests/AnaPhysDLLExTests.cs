@@ -32,6 +32,7 @@ namespace ScientificComputing.Tests
         [InlineData("Formula_Text_to_Latex|A*x^2+B*y+C|", "${{{A}\\cdot{{x}^{2}}}+{{B}\\cdot{y}}+{C}}$|1.83333333333333")]
         [InlineData("Formula_TO_Latex_ABV0|a|b", "a|b|C# Updated String in C++: a|C# Updated String in C++: b")]
         [InlineData("Solve_NonLinSet_ABV0|x-R|y-2*x|z-x-y|x|y|z", "1|2|3|x|y|z")]
+        [InlineData("Solve_NonLinSet_ABV0|y-1|x-2|x|y", "2|1|x|y")]
         [InlineData("Convert_Physics_Numerical_ABV0|N|kgf", "N|kgf")]
         [InlineData("ValueOperation_Physics_Numerical_ABV0|2 m^2|+|10 ft^2", "2 m^2|+|10 ft^2")]
         [InlineData("Evaluate_Physics_Numerical_ABV0|A*x", "A*x")]

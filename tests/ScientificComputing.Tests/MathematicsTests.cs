@@ -218,7 +218,12 @@ namespace ScientificComputing.Tests
             var g = new Mathematics.Statistics.Gauss(0, 1);
             Near(0.9750021, g.CDF(1.96), 1e-6);
             Near(1.96, g.Quantile(0.9750021), 1e-5);
+            var s = new Mathematics.Statistics.Student(3);
             Near(1.0 / Math.PI, new Mathematics.Statistics.Student(1).PDF(0), 1e-12);
+            Near(0.5, s.CDF(0), 1e-12);
+            Near(0.804498890522115, s.CDF(1), 1e-12);
+            Near(3.18244630528371, s.Quantile(0.975), 1e-10);
+            Assert.Equal(3, s.GenerateRnd(3).Length);
             Near(3.0, Stat.Median(new double[] { 5, 1, 4, 2, 3 }));
             Near(3.0, Stat.Mean(new double[] { 5, 1, 4, 2, 3 }));
             Near(2.0, Stat.GeometricMean(new double[] { 1, 2, 4 }));

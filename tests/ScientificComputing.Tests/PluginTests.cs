@@ -71,6 +71,8 @@ namespace ScientificComputing.Tests
             t.Add(f);
             Assert.Equal(new Fraction(5, 4), t.Calculate("3/4+F"));
             Assert.Equal(new Fraction(3, 8), t.Calculate("3/4*F"));
+            Assert.Equal(3 / 4.5, t.Calculate("3/4.5"));
+            Assert.Equal(0.75, t.Calculate("3/2^2"));
             Assert.Equal(new Fraction(4, 3), t.Calculate("(3/4)'"));
             Assert.Equal(0.75, t.Calculate("~(3/4)"));
             Assert.Equal(new Fraction(1, 4), t.Calculate("~0.25"));

@@ -33,7 +33,7 @@ namespace Mathematics.NL
                 bool solved;
                 try
                 {
-                    solved = LES.GaussPartialPivoting(system.Jacobian(x), rhs, out dx);
+                    solved = LES.GaussCompletePivoting(system.Jacobian(x), rhs, out dx);
                 }
                 catch (EZeroElement)
                 {

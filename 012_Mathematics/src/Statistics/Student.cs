@@ -38,20 +38,20 @@ namespace Mathematics.Statistics
 		//интегральная функция распределения
 		public override double CDF (double x)
 		{
-			throw new NotImplementedException ("Student CDF");
+			return MathNet.Numerics.Distributions.StudentT.CDF (0.0, 1.0, FNu, x);
 		}
 
 		//квантильная функция (обратная интегральная функции распределения)
 		public override double Quantile (double p)
 		{
-			throw new NotImplementedException ("Student Quantile");
+			return MathNet.Numerics.Distributions.StudentT.InvCDF (0.0, 1.0, FNu, p);
 		}
 
 		//генерировать случайное значение из данного распределения
 		//https://ru.wikipedia.org/wiki/Распределение_Стьюдента
 		public override double Random ()
 		{
-			throw new NotImplementedException ("Student Random");
+			return base.Random ();
 		}
 
 		//математическое ожидание

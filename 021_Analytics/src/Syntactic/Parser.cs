@@ -442,7 +442,7 @@ namespace Analytics.Syntactic
                     int k = pos + 1;
                     while (k < s.Length && char.IsDigit(s[k])) k++;
                     string literal = s.Substring(start, k - start);
-                    if (IsLiteral(literal))
+                    if ((k >= s.Length || ".eE^".IndexOf(s[k]) < 0) && IsLiteral(literal))
                     {
                         pos = k;
                         return new LiteralExpression(literal);
