@@ -39,7 +39,7 @@ public override object ConvertTo(ITypeDescriptorContext context, System.Globaliz
     }
     return s;
   }
-  return base.ConvertTo(value, destinationType);
+  return base.ConvertTo(context, culture, value, destinationType);
 }
 
 
