@@ -48,7 +48,7 @@ public override object ConvertTo(ITypeDescriptorContext context, System.Globaliz
     } // end for i
     return a;
   }
-  return base.ConvertTo(value, destinationType);
+  return base.ConvertTo(context, culture, value, destinationType);
 }
 
 
