@@ -136,6 +136,7 @@ namespace FEMPOSTPRO
         /// </summary>
         private void UpdateVariables()
         {
+            this.variables.CollectionChanged -= VariableCollectionChanged;
             this.variables.Clear();
             int count = this.translator.VariableCount;
             // Starts at 1 to match UpdateTranslatorVariables, which leaves translator slot 0 out
@@ -145,6 +146,7 @@ namespace FEMPOSTPRO
                 BaseVariableViewModel vm = CreateVariableViewModel(this.translator.Get(i));
                 this.variables.Add(vm);
             }
+            this.variables.CollectionChanged += VariableCollectionChanged;
         }
 
 
@@ -412,7 +414,7 @@ namespace FEMPOSTPRO
 
 			//text to modify
 			string modified = text.Substring(sindex, slength);
-			modified = ExpressionBuilder.Surround(modified, Elements.FunctionBrackets, false);
+			modified = ExpressionBuilder.Surround(modified, pair, false);
 			text = text.Remove(sindex, slength);
 			text = text.Insert(sindex, modified);
 			this.textBoxInput.Text = text;
