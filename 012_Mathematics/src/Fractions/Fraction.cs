@@ -137,6 +137,8 @@ namespace Mathematics.Fractions
         /// <returns></returns>
         public Fraction Negate()
         {
+            if (denominator == 0)
+                return new Fraction(-numerator) { denominator = 0 };
             return new Fraction(-numerator, denominator);
         }
 
