@@ -22,6 +22,7 @@ public struct Vector
                         FPrecision = value;
                }
         }
+        private static readonly Random FRandom = new Random();
         static Vector()
         {
         Vector.FPrecision = 1e-14;
@@ -85,10 +86,10 @@ public struct Vector
     /// <param name="l"></param>
         public Vector(bool random, int l)
         {
-        Random R = new System.Random(  );
         Data = new double[l];
-        for(int i=0;i<l;i++)
-                Data[i] = R.NextDouble();
+        lock(FRandom)
+                for(int i=0;i<l;i++)
+                        Data[i] = FRandom.NextDouble();
         }
 
         /// <summary>
