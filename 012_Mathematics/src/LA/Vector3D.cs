@@ -508,7 +508,9 @@ public struct Vector3D
     /// <returns></returns>
         public override int GetHashCode()
         {
-        return(X1.GetHashCode()|X2.GetHashCode()|X3.GetHashCode());
+        // Equals uses a tolerance, so vectors that are equal may have different components.
+        // A constant keeps the hash code consistent with Equals.
+        return(0);
     }
 
     /// <summary>
