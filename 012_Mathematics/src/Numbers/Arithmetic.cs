@@ -119,11 +119,13 @@ namespace Mathematics.Numbers
         }
 
         /// <summary>
-        /// The closed form divides by 1 - r, so r = 1 gives a division by zero and the sum is not
+        /// The closed form divides by 1 - r, so r = 1 is handled separately and the sum is
         /// n*a1.
         /// </summary>
         public override double Sum(int n)
         {
+            if (FR == 1.0)
+                return n * FA1;
             return FA1 * (1.0 - Math.Pow(FR, n)) / (1.0 - R);
         }
 
