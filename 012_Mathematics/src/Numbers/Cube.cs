@@ -13,8 +13,8 @@ namespace Mathematics.Numbers
                 return v;
             for (int i = 0; i < n; i++)
             {
-                // i*i*i is computed in int and overflows for i above 1290.
-                v[i] = i * i * i;
+                // i*i*i is computed in double so it does not overflow int for i above 1290.
+                v[i] = (double)i * i * i;
             }
             return v;
         }
