@@ -39,8 +39,9 @@ namespace Mathematics.Numbers
             if (x01 < 0L)
                 x01 = 0L;
             long x02 = Last(x2);
-            // The count is not checked, so an empty or reversed range gives a negative length and
-            // the allocation throws.
+            // An empty or reversed range gives a length of zero.
+            if (x02 < x01)
+                x02 = x01 - 1L;
             int n = (int)(x02 - x01 + 1);
             double[] v = new double[n];
             for (int i = 0; i < n; i++)
