@@ -15,7 +15,7 @@ namespace Mathematics.Numbers
                 return v;
             for (int i = 0; i < n; i++)
             {
-                v[i] = i * i;
+                v[i] = (long)i * i;
             }
             return v;
         }
