@@ -55,9 +55,8 @@ namespace Mathematics.Numerics
 				// resize the scales if not enought space for the next step
 				if(i>=t.Length)
 				{
-					// Capacity grows by N/2 at a time; with N<2 that adds 0, and the index write
-					// that follows would fail.
-					int newN=t.Length+N/2;	// prevent the construction/reconstruction sequence
+					// Capacity grows by N/2 at a time, and by at least one when N<2.
+					int newN=t.Length+Math.Max(N/2,1);	// prevent the construction/reconstruction sequence
 					Array.Resize<double[]>(ref solution,newN);
 					Array.Resize<double>(ref t,newN);
 				}
