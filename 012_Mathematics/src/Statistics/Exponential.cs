@@ -30,14 +30,15 @@ namespace Mathematics.Statistics
 		//плотность вероятности (дифференциальная функция распределения)
 		public override double PDF (double x)
 		{
+			if (x < 0.0) return 0.0;
 			return FLambda * Math.Exp (-FLambda * x);
 		}
 
 		//интегральная функция распределения
 		public override double CDF (double x)
 		{
-			// Has no branch for x<0, so negative x gives negative CDF values and PDF is positive
-			// there.
+			// For x<0 the CDF and the PDF are both zero.
+			if (x < 0.0) return 0.0;
 			return 1.0 - Math.Exp (-FLambda * x);
 		}
 
