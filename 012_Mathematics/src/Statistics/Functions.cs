@@ -553,9 +553,9 @@ namespace Mathematics.Statistics
 
             bool[] f = new bool[n]; //флаг индексации
             double[] z = new double[n];
-            // Grouping runs on sorted data, so the counts line up with the sorted group
-            // representatives, as in Sample with the same precision.
-            double[] y = Sort (1, x);
+            // Grouping runs in array order, as in Sample with the same precision; the counts are
+            // then ordered by their group representatives, so they line up with Sample's result.
+            double[] g = new double[n];
 
             int m = 0;
             for (int i = 0; i < n; i++)
@@ -567,7 +567,7 @@ namespace Mathematics.Statistics
                 {
                     if (flag)
                     {
-                        if (!f[j] && Math.Abs (q - y[j]) <= precision)
+                        if (!f[j] && Math.Abs (q - x[j]) <= precision)
                         {
                             c++;
                             f[j] = true;
@@ -575,7 +575,7 @@ namespace Mathematics.Statistics
                     }
                     else if (!f[j])
                     {
-                        q = y[j];
+                        q = x[j];
                         c = 1;
                         f[j] = true;
                         flag = true;
@@ -586,10 +586,13 @@ namespace Mathematics.Statistics
                     break;
 
                 z[m] = c;
+                g[m] = q;
                 m++;
             }
 
             Array.Resize (ref z, m);
+            Array.Resize (ref g, m);
+            Array.Sort (g, z);
             return z;
         }
 
@@ -616,7 +619,7 @@ namespace Mathematics.Statistics
             int m = x.Length;
             for (int i = 0; i < m; i++)
             {
-                double r = (x[i] - min) / h;
+                double r = (h == 0.0) ? ((Math.Abs (x[i] - min) <= eps) ? 0.0 : -1.0) : (x[i] - min) / h;
                 int p = (int) r;
                 
                 // p == n is let through to catch values equal to max; anything beyond is dropped.
