@@ -164,7 +164,7 @@ namespace Physics.Values
 
             // A dimensionless unit with an empty symbol prints no unit and no separator, so 3 in
             // such a unit formats as "3".
-            if ((unit.Dimension == Dimension.Dimensionless) && (unit.Symbol == string.Empty))
+            if ((unit != null) && (unit.Dimension == Dimension.Dimensionless) && (unit.Symbol == string.Empty))
             {
                 // if dimensionless and has empty symbol
                 unitstring = string.Empty;

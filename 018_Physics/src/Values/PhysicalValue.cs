@@ -83,9 +83,9 @@ namespace Physics.Values
         public string ToString(CultureInfo culture)
         {
             string _unit;
-            // Dimensionless values print without a unit. This check reads fUnit.Dimension
-            // directly, so fUnit must not be null when this method is called.
-            if (this.fUnit.Dimension == Dimension.Dimensionless)
+            // Dimensionless values print without a unit; a null unit goes to UnitToString, which
+            // gives no unit text for it.
+            if ((this.fUnit != null) && (this.fUnit.Dimension == Dimension.Dimensionless))
                 _unit = string.Empty;
             else
                 _unit = this.UnitToString(culture);
