@@ -277,7 +277,9 @@ public sealed class ScalarValue : PhysicalValue
 
   public override int GetHashCode()
   {
-    return base.GetHashCode();
+    // Equals compares converted values with a tolerance across convertible units,
+    // so only a constant hash code stays consistent with it.
+    return 0;
   }
 
   /// <summary>
