@@ -38,7 +38,7 @@ namespace Components.WPF.Analytics {
 
                 return result;
             }
-            return base.ConvertTo(value, destinationType);
+            return base.ConvertTo(context, culture, value, destinationType);
         }
     }
 }

@@ -57,7 +57,7 @@ namespace Components.WPF.Analytics
                 return str;
             }
 
-            return base.ConvertTo(value, destinationType);
+            return base.ConvertTo(context, culture, value, destinationType);
         }
     }
 }
