@@ -211,7 +211,8 @@ namespace Mathematics.LA {
     }
 
     public override int GetHashCode() {
-      return X21.GetHashCode() | X31.GetHashCode() | X32.GetHashCode();
+      // Equals uses a tolerance, so only a constant hash code stays consistent with it.
+      return 0;
     }
 
     public static ATensor3D operator +(ATensor3D t1, ATensor3D t2) {

@@ -332,7 +332,8 @@ namespace Mathematics.LA
 		/// <returns>Hash value.</returns>
 		public override int GetHashCode ()
 		{
-			return (X11.GetHashCode () | X22.GetHashCode () | X33.GetHashCode ());
+			// Equals uses a tolerance, so only a constant hash code stays consistent with it.
+			return 0;
 		}
 		
 		/// <summary>

@@ -443,16 +443,12 @@ namespace Mathematics.LA
 				Math.Abs(X33 - t2.X33) <= Tensor3D.TensorPrecision);
 		}
 		/// <summary> 
-		/// Returns precalculated hash value.
+		/// Returns a constant hash value.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return (this.X11.GetHashCode()
-				| this.X22.GetHashCode()
-				| this.X33.GetHashCode()
-				| this.X21.GetHashCode()
-				| this.X31.GetHashCode()
-				| this.X32.GetHashCode());
+			// Equals uses a tolerance, so only a constant hash code stays consistent with it.
+			return 0;
 		}
 		/// <summary> 
 		/// Sum operator.
