@@ -57,6 +57,7 @@ namespace Mathematics.LA
         /// </summary>
         private static Matrix FNaN;
         private static double FPrecision;
+        private static readonly Random FRandom = new Random();
 
         static Matrix()
         {
@@ -205,13 +206,13 @@ namespace Mathematics.LA
         {
             Data = new double[m][];
             // Entries come from NextDouble, in [0, 1).
-            Random r = new Random();
-            for (int i = 0; i < m; i++)
-            {
-                Data[i] = new double[n];
-                for (int j = 0; j < n; j++)
-                    Data[i][j] = r.NextDouble();
-            }
+            lock (FRandom)
+                for (int i = 0; i < m; i++)
+                {
+                    Data[i] = new double[n];
+                    for (int j = 0; j < n; j++)
+                        Data[i][j] = FRandom.NextDouble();
+                }
         }
 
         /// <summary>

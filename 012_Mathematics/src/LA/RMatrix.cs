@@ -19,6 +19,8 @@ namespace Mathematics.LA
         /// </summary>
         static double FPrecision;
 
+        static readonly Random FRandom = new Random();
+
         /// <summary>
         /// Retreives or sets the matrix component data.
         /// </summary>
@@ -173,12 +175,12 @@ namespace Mathematics.LA
         public RMatrix(bool random, int m, int n)
         {
             Data = new double[m, n];
-            // A Random seeded from the clock is created on every call. Two matrices built within
-            // the same clock tick can receive identical values. Components lie in [0, 1).
-            Random R = new Random();
-            for (int i = 0; i < m; ++i)
-                for (int j = 0; j < n; ++j)
-                    Data[i, j] = R.NextDouble();
+            // One shared generator, so matrices built in quick succession differ. Components lie
+            // in [0, 1).
+            lock (FRandom)
+                for (int i = 0; i < m; ++i)
+                    for (int j = 0; j < n; ++j)
+                        Data[i, j] = FRandom.NextDouble();
         }
 
         /// <summary>
