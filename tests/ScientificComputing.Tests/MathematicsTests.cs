@@ -55,6 +55,8 @@ namespace ScientificComputing.Tests
             Near(Math.Sqrt(2), Vector3D.Distance(a, b));
             Near(0.5, Vector3D.TriangleArea(Vector3D.Zero, a, b));
             Assert.True(Vector3D.Ortogonal(a, b));
+            // Equal within VectorPrecision, so a hashed set finds one by the other.
+            Assert.Contains(new Vector3D(0.3, 0, 0), new System.Collections.Generic.HashSet<Vector3D> { new Vector3D(0.1 + 0.2, 0, 0) });
         }
 
         [Fact]
@@ -210,6 +212,9 @@ namespace ScientificComputing.Tests
             double[][] y = s.Solve(new ODEObject(1, (ti, yi) => new[] { yi[0] }), new[] { 1.0 }, 1.0, 10, ref t);
             Assert.True(t.Length < 200, t.Length.ToString());
             Near(Math.Exp(t[t.Length - 1]), y[y.Length - 1][0], 1e-6);
+            // One interval: the scale grows by one point at a time.
+            y = s.Solve(new ODEObject(1, (ti, yi) => new[] { yi[0] }), new[] { 1.0 }, 1.0, 1, ref t);
+            Assert.True(t[t.Length - 1] >= 1.0 - 1e-12);
         }
 
         [Fact]
@@ -227,6 +232,12 @@ namespace ScientificComputing.Tests
             Near(3.0, Stat.Median(new double[] { 5, 1, 4, 2, 3 }));
             Near(3.0, Stat.Mean(new double[] { 5, 1, 4, 2, 3 }));
             Near(2.0, Stat.GeometricMean(new double[] { 1, 2, 4 }));
+            var e = new Mathematics.Statistics.Exponential(2);
+            Near(0.0, e.PDF(-1));
+            Near(0.0, e.CDF(-1));
+            Assert.Equal(new double[] { 3, 0 }, Stat.Histogram(new double[] { 2, 2, 2 }, 1e-9, 2));
+            // 1.0 takes both others in array order; sorted, 0.4 would take 1.0 and leave 1.6.
+            Assert.Equal(new double[] { 3 }, Stat.Frequency(new double[] { 1.0, 1.6, 0.4 }, 0.7));
         }
 
         [Fact]
@@ -235,7 +246,11 @@ namespace ScientificComputing.Tests
             Assert.Equal(new double[] { 2, 3, 5, 7, 11, 13, 17, 19, 23, 29 }, new Prime().Generate(10));
             Assert.Equal(new double[] { 0, 1, 1, 2, 3, 5 }, new Fibonacci().Generate(6));
             Assert.Equal(new double[] { -8, -1, 0, 1, 8 }, new Cube().Generate(-9.0, 9.0));
+            Near(1291.0 * 1291 * 1291, new Cube().Generate(1292)[1291]);
+            Near(46341.0 * 46341, new Square().Generate(46342)[46341]);
+            Assert.Empty(new Natural().Generate(-5.0, -2.0));
             Near(55.0, new Arithmetic(1, 1).Sum(10));
+            Near(5.0, new Geometric(1, 1).Sum(5));
             Assert.True(Mathematics.Numbers.Functions.IsPrime(97));
             Assert.Equal(120, Mathematics.Numbers.Functions.Factorial(5));
         }
@@ -251,6 +266,7 @@ namespace ScientificComputing.Tests
             Assert.Equal("0/0", new Fraction(double.NaN).ToString());
             Assert.Equal("1/0", (Fraction.PositiveInfinity + new Fraction(1, 2)).ToString());
             Assert.Equal("0/0", (Fraction.PositiveInfinity - Fraction.PositiveInfinity).ToString());
+            Assert.Equal("-1/0", (-Fraction.PositiveInfinity).ToString());
         }
 
         [Theory]

@@ -46,6 +46,7 @@ namespace ScientificComputing.Tests
             Assert.Equal("2 m^2", V("2 m^2").ToString(CultureInfo.InvariantCulture));
             Assert.Equal("10 kg m/s^2", (V("5 kg") * V("2 m/s^2")).ToString(CultureInfo.InvariantCulture));
             Assert.Equal("5 m/s", (V("10 m") / V("2 s")).ToString(CultureInfo.InvariantCulture));
+            Assert.Equal("3", new ScalarValue(null, 3).ToString(CultureInfo.InvariantCulture));
         }
 
         [Fact]
