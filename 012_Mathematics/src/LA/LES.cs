@@ -531,15 +531,15 @@ namespace Mathematics.LA
                 return false;
             inversed = new double[len][];
             int k;
-            double[][] m;
-            // The copy named LU is the matrix being reduced, so it ends upper triangular. m
-            // receives the multipliers.
-            double[][] LU = CopyMatrixData(matrix);
-            m = LBTM(len);
+            double[][] LU;
+            // The copy m is the matrix being reduced, so it ends upper triangular. LU receives the
+            // multipliers.
+            double[][] m = CopyMatrixData(matrix);
+            LU = LBTM(len);
             double[] a;
             int[] l;
             int n;
-            LUExpansion(len, ref LU, ref m, out l, out n);
+            LUExpansion(len, ref m, ref LU, out l, out n);
             k = len - 1;
             a = new double[len];
             for (i = 0; i < len; i++)
@@ -547,8 +547,8 @@ namespace Mathematics.LA
                 inversed[i] = new double[len];
                 // a is reset on every pass because LUToArray overwrites it.
                 VectorDij(k, i, ref a);
-                LUToArray(len, m, l, ref a);
-                BackPassage(len, LU, a, ref inversed[i]);
+                LUToArray(len, LU, l, ref a);
+                BackPassage(len, m, a, ref inversed[i]);
             }
             SelfTranspose(k, ref inversed);
             return true;
@@ -590,14 +590,14 @@ namespace Mathematics.LA
             int len = matrix.Length;
             if (len < 1)
                 return false;
-            double[][] m;
-            double[][] LU = CopyMatrixData(matrix);
-            m = LBTM(len);
+            double[][] LU;
+            double[][] m = CopyMatrixData(matrix);
+            LU = LBTM(len);
             int[] l;
             int nr;
             try
             {
-                LUExpansion(len, ref LU, ref m, out l, out nr);
+                LUExpansion(len, ref m, ref LU, out l, out nr);
             }
             catch (EZeroElement)
             {
@@ -607,7 +607,7 @@ namespace Mathematics.LA
             }
             double det = 1;
             for (i = 0; i < len; i++)
-                det = det * LU[i][i];
+                det = det * m[i][i];
             if (nr % 2 == 1)
                 det = -det;
             d = det;
