@@ -55,16 +55,16 @@ namespace Mathematics.CS
 		public override Vector3D Lame(Vector3D LocalPoint)
 		{
 			double sinhx, coshx;
-			double siny, cosy;
+			double sinz, cosz;
 
 			double c = fParameters.X1;
 
 			Functions.SinCosHyperbolic(LocalPoint.X1, out sinhx, out coshx);
-			Functions.SinCosTrigonometric(LocalPoint.X3, out siny, out cosy);
+			Functions.SinCosTrigonometric(LocalPoint.X3, out sinz, out cosz);
 
-			double h = c * Functions.Hypot(sinhx, siny);
+			double h = c * Functions.Hypot(sinhx, sinz);
 
-			return new Vector3D(h, c * sinhx * siny, h);
+			return new Vector3D(h, c * sinhx * sinz, h);
 		}
 
 		public override Tensor3D Basis(Vector3D LocalPoint)
