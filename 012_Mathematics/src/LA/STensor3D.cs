@@ -1044,11 +1044,11 @@ namespace Mathematics.LA
 		/// </summary>
 		public static Tensor3D operator /(STensor3D t1, Tensor3D t2)
 		{
-			Tensor3D result;
-			if (t2.Inversed(out result))
+			Tensor3D inverse;
+			if (t2.Inversed(out inverse))
 			{
 				// Right multiplication by the inverse of t2, or NaN when Inversed reports failure.
-				return t1 * result;
+				return t1 * inverse;
 			}
 			else
 			{
