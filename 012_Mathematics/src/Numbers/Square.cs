@@ -39,9 +39,9 @@ namespace Mathematics.Numbers
 
         public override double[] Generate(double x1, double x2)
         {
-            double d1 = Math.Sqrt(Convert.ToDouble(x1));
+            double d1 = Math.Sqrt(x1);
             long x01 = First(d1);
-            double d2 = Math.Sqrt(Convert.ToDouble(x2));
+            double d2 = Math.Sqrt(x2);
             // For example, the range [10, 50] gives roots 4 to 7 and the values 16, 25, 36, 49.
             int n = (int)(Last(d2) - x01 + 1);
             double[] v = new double[n];
