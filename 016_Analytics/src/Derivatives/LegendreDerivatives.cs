@@ -13,9 +13,9 @@ namespace Analytics.Derivatives
         {
             BaseExpression n1 = n + 1;
             BaseExpression x2_1 = (x ^ 2) - 1;
-            BaseExpression one = n1 / x2_1;
-            BaseExpression two = FunctionExpression.CreateParametric(L, n1, x) - x * FunctionExpression.CreateParametric(L, n, x);
-            return one * two;
+            BaseExpression factor = n1 / x2_1;
+            BaseExpression difference = FunctionExpression.CreateParametric(L, n1, x) - x * FunctionExpression.CreateParametric(L, n, x);
+            return factor * difference;
         }
 
         /// <summary>
