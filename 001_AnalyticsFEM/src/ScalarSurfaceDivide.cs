@@ -11,13 +11,13 @@ namespace Analytics.FEM
     {
         protected override BaseSurfaceResult<double> TypedOperation(BaseSurfaceResult<double> operand1, BaseSurfaceResult<double> operand2)
         {
-            BaseSurfaceResult<double> resultTensor = Operations.ResultByItemBinaryOperation<double, double, double>(
+            BaseSurfaceResult<double> result = Operations.ResultByItemBinaryOperation<double, double, double>(
                 this.Sign,
                 operand1,
                 operand2,
                 (x1, x2) => x1 / x2);
 
-            return resultTensor;
+            return result;
         }
     }
 }

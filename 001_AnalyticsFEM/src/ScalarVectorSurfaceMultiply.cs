@@ -12,13 +12,13 @@ namespace Analytics.FEM
     {
         protected override BaseSurfaceResult<Vector3D> TypedOperation(BaseSurfaceResult<double> operand1, BaseSurfaceResult<Vector3D> operand2)
         {
-            BaseSurfaceResult<Vector3D> resultTensor = Operations.ResultByItemBinaryOperation<double, Vector3D, Vector3D>(
+            BaseSurfaceResult<Vector3D> result = Operations.ResultByItemBinaryOperation<double, Vector3D, Vector3D>(
                 this.Sign,
                 operand1,
                 operand2,
                 (x1, x2) => x1 * x2);
 
-            return resultTensor;
+            return result;
         }
     }
 }

@@ -15,13 +15,13 @@ namespace Analytics.FEM
         /// </summary>
         protected override BaseSurfaceResult<double> TypedOperation(Vector3D operand1, BaseSurfaceResult<Vector3D> operand2)
         {
-            BaseSurfaceResult<double> resultTensor = Operations.ResultByItemBinaryOperation<Vector3D, Vector3D, double>(
+            BaseSurfaceResult<double> result = Operations.ResultByItemBinaryOperation<Vector3D, Vector3D, double>(
                 this.Sign,
                 operand1,
                 operand2,
                 (x1, x2) => Vector3D.Dot(x1, x2));
 
-            return resultTensor;
+            return result;
         }
     }
 }
