@@ -34,8 +34,8 @@ namespace FEM.IO
 
     public class ResultFormatException : FEMIOException
     {
-        public ResultFormatException(string eline)
-            : base("Result line has incorrect format: " + eline)
+        public ResultFormatException(string resultline)
+            : base("Result line has incorrect format: " + resultline)
         {
             // do nothing
         }

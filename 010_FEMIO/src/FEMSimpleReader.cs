@@ -119,7 +119,7 @@ namespace FEM.IO
         /// </summary>
         protected bool BeginResultReading(TextReader reader, out ResultType rtype, out string rname)
         {
-            rtype = 0;
+            rtype = ResultType.Unknown;
             rname = string.Empty;
             string sdata;
             bool found = BeginSectionReading(reader, "Values", out sdata);

@@ -77,13 +77,13 @@ namespace FEM.IO
 
                 // Requires the result's elements to be a BaseElementAssembly, or the cast throws.
                 BaseElementAssembly ass = (BaseElementAssembly)result.Elements;
-                FEMDataWriter brd = new FEMDataWriter();
+                FEMDataWriter dataWriter = new FEMDataWriter();
                 int n = ass.AssemblyNodes.Count;
                 BeginNodeWriting(writer, n);
-                brd.WriteVectors(writer, ass.AssemblyNodes);
+                dataWriter.WriteVectors(writer, ass.AssemblyNodes);
                 n = ass.AssemblyNormals.Count;
                 BeginNormalWriting(writer, n);
-                brd.WriteVectors(writer, ass.AssemblyNormals);
+                dataWriter.WriteVectors(writer, ass.AssemblyNormals);
 
                 // Total across all blocks, which the reader counts down block by block.
                 n = ass.TotalElementCount();
@@ -97,17 +97,17 @@ namespace FEM.IO
                     // reader can parse back.
                     SurfaceElementShape eshape =  Types.Shape(elem.Elements.VertexCount);
                     BeginElementWriting(writer, p, eshape);
-                    brd.WriteElements(writer, elem);
+                    dataWriter.WriteElements(writer, elem);
                 }
 
-                FEMResultWriter erd = new FEMResultWriter();
+                FEMResultWriter resultWriter = new FEMResultWriter();
                 m = result.Count;
                 for (int i = 0; i < m; i++)
                 {
                     ElementResult res = result[i];
 
                     BeginResultWriting(writer, res.Type, res.Name);
-                    erd.WriteValues(writer, res.Type, res);
+                    resultWriter.WriteValues(writer, res.Type, res);
                 }
             }
         }
