@@ -14,7 +14,7 @@ namespace Analytics.FEM
         }
 
         public BaseResultVariable(string aName, ElementResult aValue) :
-            base(aName, (Object) aValue)
+            base(aName, aValue)
         {
         }
 

@@ -229,9 +229,8 @@ namespace Analytics.FEM
 
         protected override BaseSurfaceResult<Mathematics.LA.Vector3D> Func(BaseSurfaceResult<D> x)
         {
-            var xs = x;
             // Normals come from the element assembly; the source data values are ignored.
-            var r = Operations.ExtractNormals(Name, xs);
+            var r = Operations.ExtractNormals(Name, x);
             return r;
         }
     }

@@ -356,7 +356,7 @@ namespace FEMPOSTPRO
 					}
 				}
                 //validate only syntax
-                bool v = Syntax.Check(text);
+                Syntax.Check(text);
             }
             catch (Exception ex)
             {
@@ -715,7 +715,7 @@ namespace FEMPOSTPRO
         /// </summary>
         private static string GetResultVariableName(FEM.Core.ElementResult item)
         {
-            string name = ((FEM.Core.BaseData)item).Name;
+            string name = item.Name;
             // Result names that are not valid identifiers are replaced by "R" plus the shared
             // counter. A clash with an existing variable is resolved later by InsertVariable.
             if (!Parser.IsValidName(name))
