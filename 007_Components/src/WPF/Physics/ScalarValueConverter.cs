@@ -20,8 +20,8 @@ namespace Components.WPF.Physics
             // text.
             if (value is ScalarValue)
             {
-                ScalarValue unit = (ScalarValue)value;
-                string result = unit.ToString();
+                ScalarValue scalar = (ScalarValue)value;
+                string result = scalar.ToString();
                 result = Formatter.ToScripted(result);
                 return result;
             }
