@@ -154,13 +154,13 @@ namespace Belrifen.Analytics
 
             return s;
         }
-        protected string ConvertUnaryOperand(UnaryOperatorExpression ue, bool chechenclose)
+        protected string ConvertUnaryOperand(UnaryOperatorExpression ue, bool checkEnclose)
         {
             // Unary operand conversion
             string os = ConvertData(ue.Operand);
 
             // Enclose if required
-            if (chechenclose && ue.MustEnclose(ue.Operand))
+            if (checkEnclose && ue.MustEnclose(ue.Operand))
             {
                 os = "{" + TeX.TexEnclose(os, Symbols.FunctionLeftBracket.ToString(), Symbols.FunctionRightBracket.ToString()) + "}";
             }
@@ -176,9 +176,9 @@ namespace Belrifen.Analytics
             OperatorType ot = ue.Operator;
 
             // The radical operand is never bracketed because \sqrt already groups its argument.
-            bool chechenclose = true;
-            if (ot == OperatorType.Radical) chechenclose = false;
-            string os = ConvertUnaryOperand(ue, chechenclose);
+            bool checkEnclose = true;
+            if (ot == OperatorType.Radical) checkEnclose = false;
+            string os = ConvertUnaryOperand(ue, checkEnclose);
 
             // Parse operators
             switch (ot)
@@ -231,7 +231,7 @@ namespace Belrifen.Analytics
 
             return os;
         }
-        protected string ConvertBinaryOperand(int i, BinaryOperationsExpression be, bool chechenclose = true)
+        protected string ConvertBinaryOperand(int i, BinaryOperationsExpression be, bool checkEnclose = true)
         {
             // Convert the operand
             BaseExpression opnd = be.Operands[i];
@@ -239,7 +239,7 @@ namespace Belrifen.Analytics
             string os = ConvertData(opnd);
 
             // Check enclose and enclosing the binary operand
-            if (chechenclose)
+            if (checkEnclose)
             {
                 bool check = true;
                 if (opnd is BinaryOperationsExpression)
@@ -506,7 +506,7 @@ namespace Belrifen.Analytics
                                     // Operands inside a denominator run are always joined by
                                     // \cdot, since the divide operators between them are what the
                                     // fraction itself expresses.
-                                    term = term = BuildMultiply(term, s2);
+                                    term = BuildMultiply(term, s2);
                                 }
                             }
                         }
