@@ -288,20 +288,20 @@ namespace Physics.Units
 							 && str.IndexOf(Symbols.UnitSeparationSign)<0;
 			if (isCompatible)
 			{
-				int exponent = str.IndexOf(Symbols.UnitExponentSign);
+				int signIndex = str.IndexOf(Symbols.UnitExponentSign);
 				int strlength = str.Length;
-				if (exponent<0)
+				if (signIndex<0)
 				{
 					result.Exponent = 1;
 					// Without an exponent sign the whole string is the unit part, with power 1.
-					exponent = strlength;
+					signIndex = strlength;
 				}
 				else
 				{
-					string stremp = str.Substring(exponent+1,strlength-exponent-1);
+					string exponentText = str.Substring(signIndex+1,strlength-signIndex-1);
 					try
 					{
-						result.Exponent = Int32.Parse(stremp);
+						result.Exponent = Int32.Parse(exponentText);
 						isCompatible = true;
 					}
 					catch (Exception)
@@ -312,7 +312,7 @@ namespace Physics.Units
 				}
 				if (isCompatible)
 				{
-					string strunit = str.Substring(0, exponent);
+					string strunit = str.Substring(0, signIndex);
 					result.BaseUnit = StringIsRegisteredUnit(strunit);
 					isCompatible = result.BaseUnit!=null;
 					if (!isCompatible)
