@@ -8,6 +8,6 @@ namespace Physics.Values
         /// Planck constant in joule seconds, with the joule-second unit built by multiplying the
         /// two units.
         /// </summary>
-        public static readonly ScalarValue h = new ScalarValue(Physics.Units.Units.Joule * (Unit)Physics.Units.Units.Second, 6.62606896e-34);
+        public static readonly ScalarValue h = new ScalarValue(Physics.Units.Units.Joule * Physics.Units.Units.Second, Physics.Constants.Planck);
     }
 }

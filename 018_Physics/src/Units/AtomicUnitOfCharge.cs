@@ -22,7 +22,7 @@ namespace Physics.Units
             fUnits = new ExponentUnit[1];
             // One unit equals 1.60217656535E-19 coulombs; the null means no prefix, only the scale
             // factor applies.
-            fUnits[0] = new ExponentUnit(new Coulomb(), 1, null, 1.602176565E-19d);
+            fUnits[0] = new ExponentUnit(new Coulomb(), 1, null, Physics.Constants.ElementaryCharge);
         }
     }
 }

@@ -82,7 +82,7 @@ namespace Physics.Units
         protected override void RecreateUnits()
         {
             fUnits = new ExponentUnit[2];
-            fUnits[0] = new ExponentUnit(new Metre(), 1, null, 299792458);
+            fUnits[0] = new ExponentUnit(new Metre(), 1, null, Physics.Constants.SpeedOfLight);
             fUnits[1] = new ExponentUnit(new Second(), -1);
         }
     }
@@ -110,7 +110,7 @@ namespace Physics.Units
         protected override void RecreateUnits()
         {
             fUnits = new ExponentUnit[2];
-            fUnits[0] = new ExponentUnit(new Metre(), 1, null, 9.80665);
+            fUnits[0] = new ExponentUnit(new Metre(), 1, null, Physics.Constants.StandardGravity);
             fUnits[1] = new ExponentUnit(new Second(), -2, null, 1);
         }
     }

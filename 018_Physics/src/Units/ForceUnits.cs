@@ -81,7 +81,7 @@ namespace Physics.Units
         protected override void RecreateUnits()
         {
             fUnits = new ExponentUnit[1];
-            fUnits[0] = new ExponentUnit(new Newton(), 1, null, 9.80665);
+            fUnits[0] = new ExponentUnit(new Newton(), 1, null, Physics.Constants.StandardGravity);
         }
     }
 

@@ -10,7 +10,7 @@ namespace Physics.Units
     {
         protected override double GetFactor()
         {
-            return 5.2917721092e-11;
+            return Physics.Constants.BohrRadius;
         }
 
         protected override string GetName()

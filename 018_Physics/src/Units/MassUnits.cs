@@ -48,7 +48,7 @@ namespace Physics.Units
 
         protected override double GetFactor()
         {
-            return 9.10938291e-31;
+            return Physics.Constants.ElectronRestMass;
         }
     }
 

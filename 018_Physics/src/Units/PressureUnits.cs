@@ -52,7 +52,7 @@ namespace Physics.Units
         protected override void RecreateUnits()
         {
             fUnits = new ExponentUnit[1];
-            fUnits[0] = new ExponentUnit(new Pascal(), 1, null, 101325.0);
+            fUnits[0] = new ExponentUnit(new Pascal(), 1, null, Physics.Constants.StandardAtmosphere);
         }
     }
 
