@@ -189,13 +189,9 @@ namespace AnaPhysDLLEx
 
             
 
-            string[] exp1 = str1;
-
-            string[] exp2 = str2;
-
-            // Both arguments come from the same array: exp1 supplies the expressions and exp2
+            // Both arguments come from the same array: str1 supplies the expressions and str2
             // supplies the variable names.
-            var asys1 = new Numerics.Nonlinear.AnalyticalSystem(exp1, exp2, 
+            var asys1 = new Numerics.Nonlinear.AnalyticalSystem(str1, str2, 
                 new Analytics.Variables.Variable[] { r_var });
 
             // The starting guess is 1.0 for every unknown.
