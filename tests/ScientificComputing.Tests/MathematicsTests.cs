@@ -141,6 +141,10 @@ namespace ScientificComputing.Tests
             double[] x;
             Assert.True(method == 0 ? LES.Gauss(a, b, out x) : method == 1 ? LES.GaussPartialPivoting(a, b, out x) : LES.GaussCompletePivoting(a, b, out x));
             Near(6, x[0]); Near(15, x[1]); Near(-23, x[2]);
+            // A permutation matrix has no nonzero diagonal entry at the first step.
+            var p = new[] { new double[] { 0, 1, 0 }, new double[] { 0, 0, 1 }, new double[] { 1, 0, 0 } };
+            Assert.True(method == 0 ? LES.Gauss(p, b, out x) : method == 1 ? LES.GaussPartialPivoting(p, b, out x) : LES.GaussCompletePivoting(p, b, out x));
+            Near(6, x[0]); Near(4, x[1]); Near(5, x[2]);
         }
 
         [Fact]

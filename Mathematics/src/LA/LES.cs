@@ -187,7 +187,22 @@ namespace Mathematics.LA
                     }
                 }
                 if (nr < 0 || m[nr][nr] == 0)
-                    throw new EZeroElement(i - 1);
+                {
+                    // No remaining diagonal entry is nonzero. As in Gauss, the first nonzero entry
+                    // below the pivot comes up by a row swap alone, which keeps the unknowns in order.
+                    nr = i;
+                    while (nr <= n && m[nr][i-1] == 0)
+                        nr++;
+                    if (nr > n)
+                        throw new EZeroElement(i - 1);
+                    double[] zrow = m[i-1];
+                    m[i-1] = m[nr];
+                    m[nr] = zrow;
+                    dblTemp = v[i-1];
+                    v[i-1] = v[nr];
+                    v[nr] = dblTemp;
+                    nr = i-1;
+                }
                 if (nr != i-1)
                 {
                     // swap rows
