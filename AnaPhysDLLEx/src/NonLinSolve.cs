@@ -119,8 +119,8 @@ namespace AnaPhysDLLEx
 
            /// <summary>
            /// datasize must be even: with 6 strings, elements 0..2 are the expressions and 3..5
-           /// their variable names. On return the first half holds the solved values as text, and
-           /// the second half still holds the names.
+           /// their variable names. On return the first half holds the solved values as text, or NaN
+           /// when the system does not parse or solve, and the second half still holds the names.
            /// </summary>
            public string[] Solve_NonLinSet_ABV0 ([In, Out, MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.LPStr, SizeParamIndex = 1)]string[] stringArr, int datasize)
            {
@@ -148,6 +148,9 @@ namespace AnaPhysDLLEx
             catch (Exception ex)
             {
                 Console.Out.WriteLine(ex.ToString());
+                // Nothing was solved, so the first half reads NaN instead of the expression text.
+                for (int kj = 0; kj < NumNonLinEqns2; kj++)
+                    NonLinStr2[kj] = double.NaN.ToString();
             }
 
             string[] str = new string[NumNonLinStr2];
@@ -206,7 +209,8 @@ namespace AnaPhysDLLEx
                                           init,
                                           options,
                                           ref result);
-            
+            if (!r.Converged)
+                throw new ArithmeticException(r.Message);
 
             // The first half of NonLinStr2 is overwritten with the solution in variable order,
             // replacing the expression text.

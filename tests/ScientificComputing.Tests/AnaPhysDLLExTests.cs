@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using Xunit;
 
 namespace ScientificComputing.Tests
@@ -40,6 +41,14 @@ namespace ScientificComputing.Tests
         public void EntryPointsAnswerThroughTheHost(string call, string expected)
         {
             Assert.Equal(expected.Split('|'), RunHost(call.Split('|')));
+        }
+
+        [Fact]
+        public void FailedSolveAnswersNaN()
+        {
+            // x^2+1 has no real root and x+* does not parse; the error is printed first, and no value may pass as solved.
+            Assert.Equal(new[] { "NaN", "x" }, RunHost("Solve_NonLinSet_ABV0", "x^2+1", "x").TakeLast(2));
+            Assert.Equal(new[] { "NaN", "x" }, RunHost("Solve_NonLinSet_ABV0", "x+*", "x").TakeLast(2));
         }
     }
 }
